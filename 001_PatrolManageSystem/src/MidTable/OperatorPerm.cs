@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using PatrolManageSystem.TOOL;
+
+namespace PatrolManageSystem.MidTable
+{
+    /// <summary>
+    /// 操作员权限表
+    /// </summary>
+    class OperatorPerm
+    {
+        TOOL.Xml_Operate xml_operate;
+        /// <summary>
+        /// Each constructor overwrites the process-wide DAL assembly path and connection string, so
+        /// the most recently built wrapper decides which database every later call uses.
+        /// </summary>
+        public OperatorPerm(string _connectStr)
+        {
+            xml_operate = new TOOL.Xml_Operate(configFile);
+
+            // Any database type other than MsSQL falls through to the OleDb data access layer.
+            if (xml_operate.getDbType() == DBtype.MsSQL)
+            {
+                DataTool.DALFactory.DataAccess.AssemblyPath = "DataTool.SQLServerDAL";
+            }
+            else
+            {
+                DataTool.DALFactory.DataAccess.AssemblyPath = "DataTool.OleDbDAL";
+            }
+            DataTool.DBUtility.PubConstant.ConnectionString = _connectStr;
+
+        }
+        /// <summary>
+        /// Any exception from DeleteList is reported only as false.
+        /// </summary>
+        public bool delOperatorPerm(string _idListStr)
+        {
+            DataTool.BLL.OperatorPermissions b = new DataTool.BLL.OperatorPermissions();
+            try { return b.DeleteList(_idListStr); } catch { return false; }
+        }
+        /// <summary>
+        /// Errors and no matches both yield an empty list.
+        /// </summary>
+        public List<DataTool.Model.OperatorPermissions> getOperatorPermList(string _idListStr)
+        {
+            DataTool.BLL.OperatorPermissions b = new DataTool.BLL.OperatorPermissions();
+            try { return b.GetModelList(_idListStr); } catch { }
+            return new List<DataTool.Model.OperatorPermissions>();
+        }
+
+        private static readonly string configFile = Application.StartupPath + "\\dbConfig.xml";
+    }
+}

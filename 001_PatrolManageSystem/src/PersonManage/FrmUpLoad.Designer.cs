@@ -1,0 +1,70 @@
+namespace PatrolManageSystem.PersonManage
+{
+    partial class FrmUpLoad
+    {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        /// <summary>
+        /// 设计器支持所需的方法 - 不要修改
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.proUpLoad = new DevComponents.DotNetBar.Controls.ProgressBarX();
+            this.SuspendLayout();
+            // 
+            // proUpLoad
+            // 
+            this.proUpLoad.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.proUpLoad.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.proUpLoad.Location = new System.Drawing.Point(0, 0);
+            this.proUpLoad.Maximum = 1;
+            this.proUpLoad.Name = "proUpLoad";
+            this.proUpLoad.Size = new System.Drawing.Size(391, 47);
+            this.proUpLoad.TabIndex = 0;
+            this.proUpLoad.TextVisible = true;
+            // 
+            // FrmUpLoad
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(391, 47);
+            this.Controls.Add(this.proUpLoad);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "FrmUpLoad";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "FrmUpLoad";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmUpLoad_FormClosing);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmUpLoad_FormClosed);
+            this.Load += new System.EventHandler(this.FrmUpLoad_Load);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private DevComponents.DotNetBar.Controls.ProgressBarX proUpLoad;
+    }
+}

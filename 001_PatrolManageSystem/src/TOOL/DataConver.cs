@@ -1,0 +1,9 @@
+namespace PatrolManageSystem.TOOL
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    class DataConver
+    {
+    }
+}
