@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace PatrolTests
+{
+    /// <summary>Drives forms as a user would: reads private controls, clicks, and answers message boxes.</summary>
+    public static class Ui
+    {
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+                if (f != null) return (T)f.GetValue(owner);
+                PropertyInfo p = t.GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (p != null) return (T)p.GetValue(owner, null);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        public static object Call(object owner, string method, params object[] args)
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+                if (m != null) return m.Invoke(owner, args);
+            }
+            throw new MissingMethodException(owner.GetType().Name, method);
+        }
+
+        /// <summary>
+        /// Runs the action on this thread while every modal dialog that opens (a message box or a form shown
+        /// with ShowDialog) is recorded by its text and closed with the given answer. Returns the texts seen.
+        /// </summary>
+        public static List<string> Answering(DialogResult answer, Action action)
+        {
+            var seen = new List<string>();
+            var known = new HashSet<Form>();
+            foreach (Form f in Application.OpenForms) known.Add(f);
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in new List<Form>(EnumerateForms()))
+                {
+                    if (known.Contains(f) || !f.Visible || !f.Modal) continue;
+                    known.Add(f);
+                    seen.Add(DialogText(f));
+                    f.DialogResult = answer;
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return seen;
+        }
+
+        private static IEnumerable<Form> EnumerateForms()
+        {
+            foreach (Form f in Application.OpenForms) yield return f;
+        }
+
+        private static string DialogText(Form f)
+        {
+            // A message box keeps its message in a private field of Mono's MessageBoxForm.
+            FieldInfo msg = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            return msg != null ? Convert.ToString(msg.GetValue(f)) : f.Text;
+        }
+    }
+}
