@@ -55,5 +55,9 @@ namespace PatrolManageSystem
         /// 修改
         /// </summary>
         Edit=2,
+        /// <summary>
+        /// 无操作
+        /// </summary>
+        None=3,
     }
 }

@@ -195,14 +195,14 @@ namespace PatrolManageSystem
 
         private void FrmConfigDB_FormClosed(object sender, FormClosedEventArgs e)
         {
-            if (!this.connected && (this.xml_operate.getDbType() == PatrolManageSystem.TOOL.DBtype.MsSQL))
+            if (!this.connected && (this.xml_operate.getDbType() == PatrolManageSystem.DBtype.MsSQL))
             {
                 // The same check as in FormClosing runs again here, but only if that pass left
                 // connected false; 1433 is the default SQL Server port and 0x1388 is 5000.
                 this.connected = this.dataBaseOperate.sqlConnectTest(this.txt_Server.Text, 1433, 0x1388);
                 if (this.connected)
                 {
-                    if (Form1.authWay == PatrolManageSystem.TOOL.AuthWay.SQL)
+                    if (Form1.authWay == PatrolManageSystem.AuthWay.SQL)
                     {
                         // Both connect calls target "master" so that dbExists can look up the
                         // chosen database name on the server.
@@ -212,18 +212,18 @@ namespace PatrolManageSystem
                     {
                         this.dataBaseOperate.iniRadSQLConnec(this.txt_Server.Text, "master");
                     }
-                    this.dbCount = this.dataBaseOperate.dbExists(Form1.dbPath, this.txt_DBName.Text, PatrolManageSystem.TOOL.DBtype.MsSQL, Form1.authWay, this.txt_Server.Text, this.txt_User.Text, this.txt_PWD.Text);
+                    this.dbCount = this.dataBaseOperate.dbExists(Form1.dbPath, this.txt_DBName.Text, PatrolManageSystem.DBtype.MsSQL, Form1.authWay, this.txt_Server.Text, this.txt_User.Text, this.txt_PWD.Text);
                 }
                 // When the server cannot be reached, the check fails, or the database is missing
                 // (dbCount -1 or 0), the saved settings fall back to Access so the next start does
                 // not point at an unusable SQL Server.
                 if ((this.dbCount == -1) || ((this.dbCount == 0) || !this.connected))
                 {
-                    Form1.dbType = PatrolManageSystem.TOOL.DBtype.Access;
+                    Form1.dbType = PatrolManageSystem.DBtype.Access;
                     // getNodes is called with false before addOrReplaceNode, so Form1's fields are
                     // refreshed from the stored file before the Access entry is rewritten.
                     this.xml_operate.getNodes(false, ref Form1.dbType, out Form1.dbPath, out Form1.authWay, out Form1.server, out Form1.dbName, out this.user, out this.pwd);
-                    this.xml_operate.addOrReplaceNode(Form1.dbPath, PatrolManageSystem.TOOL.DBtype.Access, this.txt_DBName.Text);
+                    this.xml_operate.addOrReplaceNode(Form1.dbPath, PatrolManageSystem.DBtype.Access, this.txt_DBName.Text);
                 }
             }
         }
@@ -232,7 +232,7 @@ namespace PatrolManageSystem
         {
             // The check runs only when the stored type is SQL Server; an Access configuration
             // closes without touching the file.
-            if (this.xml_operate.getDbType() == PatrolManageSystem.TOOL.DBtype.MsSQL)
+            if (this.xml_operate.getDbType() == PatrolManageSystem.DBtype.MsSQL)
             {
                 // connected is reset first so the result of an earlier check cannot carry over
                 // into this one.
@@ -240,7 +240,7 @@ namespace PatrolManageSystem
                 this.connected = this.dataBaseOperate.sqlConnectTest(this.txt_Server.Text, 1433, 0x1388);
                 if (this.connected)
                 {
-                    if (Form1.authWay == PatrolManageSystem.TOOL.AuthWay.SQL)
+                    if (Form1.authWay == PatrolManageSystem.AuthWay.SQL)
                     {
                         this.dataBaseOperate.iniRadSQLConnect(this.txt_Server.Text, "master", this.txt_User.Text, this.txt_PWD.Text);
                     }
@@ -248,15 +248,15 @@ namespace PatrolManageSystem
                     {
                         this.dataBaseOperate.iniRadSQLConnec(this.txt_Server.Text, "master");
                     }
-                    this.dbCount = this.dataBaseOperate.dbExists(Form1.dbPath, this.txt_DBName.Text, PatrolManageSystem.TOOL.DBtype.MsSQL, Form1.authWay, this.txt_Server.Text, this.txt_User.Text, this.txt_PWD.Text);
+                    this.dbCount = this.dataBaseOperate.dbExists(Form1.dbPath, this.txt_DBName.Text, PatrolManageSystem.DBtype.MsSQL, Form1.authWay, this.txt_Server.Text, this.txt_User.Text, this.txt_PWD.Text);
                 }
                 // A dbCount left at 0 or -1 by an earlier button click also triggers the fallback,
                 // even though dbExists is not called again when the server is unreachable.
                 if ((this.dbCount == -1) || ((this.dbCount == 0) || !this.connected))
                 {
-                    Form1.dbType = PatrolManageSystem.TOOL.DBtype.Access;
+                    Form1.dbType = PatrolManageSystem.DBtype.Access;
                     this.xml_operate.getNodes(false, ref Form1.dbType, out Form1.dbPath, out Form1.authWay, out Form1.server, out Form1.dbName, out this.user, out this.pwd);
-                    this.xml_operate.addOrReplaceNode(Form1.dbPath, PatrolManageSystem.TOOL.DBtype.Access, this.txt_DBName.Text);
+                    this.xml_operate.addOrReplaceNode(Form1.dbPath, PatrolManageSystem.DBtype.Access, this.txt_DBName.Text);
                 }
             }
         }
@@ -277,7 +277,7 @@ namespace PatrolManageSystem
         {
             // Loading starts from Access; getNodes with isLoad true then switches to whatever type
             // is stored.
-            this.getdbConfig(true, PatrolManageSystem.TOOL.DBtype.Access, true);
+            this.getdbConfig(true, PatrolManageSystem.DBtype.Access, true);
             if (File.Exists(this.dbconfigFile))
             {
                 // Runs only for its message boxes, so a stored configuration with blank fields is
@@ -291,7 +291,7 @@ namespace PatrolManageSystem
         /// current fields and then calls itself once; the second call sees the file and takes the
         /// read branch, unless checkDbConfig fails, in which case nothing is written.
         /// </summary>
-        private void getdbConfig(bool isLoad, PatrolManageSystem.TOOL.DBtype db_Type, bool _showMsg)
+        private void getdbConfig(bool isLoad, PatrolManageSystem.DBtype db_Type, bool _showMsg)
         {
             // The requested type is seeded into Form1.dbType because getNodes takes it by ref and
             // may read it to choose which stored entry to return.
@@ -309,7 +309,7 @@ namespace PatrolManageSystem
                 if (this.checkDbConfig())
                 {
                     this.setdbConfig(_showMsg);
-                    this.getdbConfig(false, PatrolManageSystem.TOOL.DBtype.Access, _showMsg);
+                    this.getdbConfig(false, PatrolManageSystem.DBtype.Access, _showMsg);
                 }
             }
             else
@@ -318,7 +318,7 @@ namespace PatrolManageSystem
                 string str;
                 string str2;
                 this.xml_operate.getNodes(isLoad, ref Form1.dbType, out Form1.dbPath, out Form1.authWay, out Form1.server, out Form1.dbName, out str, out str2);
-                if (Form1.dbType == PatrolManageSystem.TOOL.DBtype.Access)
+                if (Form1.dbType == PatrolManageSystem.DBtype.Access)
                 {
                     this.radAccess.Checked = true;
                     this.pnlMode.Visible = this.pnlUser.Visible = false;
@@ -334,7 +334,7 @@ namespace PatrolManageSystem
                     this.txt_DBName.Text = Form1.dbName;
                     this.txt_User.Text = str;
                     this.txt_PWD.Text = str2;
-                    if (Form1.authWay == PatrolManageSystem.TOOL.AuthWay.Win)
+                    if (Form1.authWay == PatrolManageSystem.AuthWay.Win)
                     {
                         this.radWindows.Checked = this.pnlServer.Visible = true;
                         this.pnlUser.Visible = false;
@@ -666,11 +666,11 @@ namespace PatrolManageSystem
             this.controlVisible();
             if (this.radSQLDB.Checked)
             {
-                this.getdbConfig(false, PatrolManageSystem.TOOL.DBtype.MsSQL, true);
+                this.getdbConfig(false, PatrolManageSystem.DBtype.MsSQL, true);
             }
             else
             {
-                this.getdbConfig(false, PatrolManageSystem.TOOL.DBtype.Access, true);
+                this.getdbConfig(false, PatrolManageSystem.DBtype.Access, true);
             }
         }
 
@@ -686,7 +686,7 @@ namespace PatrolManageSystem
             if (!File.Exists(this.dbconfigFile))
             {
                 // 如果配置文件不存在则创建一个数据库连接配置文件,并使用默认配置
-                this.xml_operate.createXMLFile(PatrolManageSystem.TOOL.DBtype.Access, this.txt_DBName.Text, this.dbPath);
+                this.xml_operate.createXMLFile(PatrolManageSystem.DBtype.Access, this.txt_DBName.Text, this.dbPath);
                 this.dataBaseOperate = new PatrolManageSystem.TOOL.DataBaseOperate(this.dbconfigFile);
                 this.dataBaseOperate.DBcreatedEvent += new PatrolManageSystem.TOOL.DataBaseOperate.DBcreated(this.dataBaseOperate_DBcreatedEvent);
                 // The .mdb file is created and the SQL script run only when the file is not
@@ -706,7 +706,7 @@ namespace PatrolManageSystem
                 // path.
                 if (File.Exists(this.dbPath + @"\" + this.txt_DBName.Text + ".mdb"))
                 {
-                    this.xml_operate.addOrReplaceNode(Form1.dbPath, PatrolManageSystem.TOOL.DBtype.Access, this.txt_DBName.Text);
+                    this.xml_operate.addOrReplaceNode(Form1.dbPath, PatrolManageSystem.DBtype.Access, this.txt_DBName.Text);
                     this.dbCount = 1;
                     if (showMsg)
                     {
@@ -720,7 +720,7 @@ namespace PatrolManageSystem
                 else
                 {
                     // The name is saved even when the .mdb is missing, so a later create uses it.
-                    this.xml_operate.addOrReplaceNode(Form1.dbPath, PatrolManageSystem.TOOL.DBtype.Access, this.txt_DBName.Text);
+                    this.xml_operate.addOrReplaceNode(Form1.dbPath, PatrolManageSystem.DBtype.Access, this.txt_DBName.Text);
                     this.dbCount = 0;
                     if (showMsg)
                     {
@@ -732,7 +732,7 @@ namespace PatrolManageSystem
             {
                 // Form1.dbType is set before any test, so it reads as SQL Server even when the
                 // connection then fails.
-                Form1.dbType = PatrolManageSystem.TOOL.DBtype.MsSQL;
+                Form1.dbType = PatrolManageSystem.DBtype.MsSQL;
                 if (this.radWindows.Checked)
                 {
                     // A quick reachability test on port 1433 comes before opening a session, and
@@ -751,7 +751,7 @@ namespace PatrolManageSystem
                     {
                         // Windows authentication is passed explicitly; the user name and password
                         // are still stored, unused in this mode.
-                        this.dbCount = this.dataBaseOperate.dbExists(Form1.dbPath, this.txt_DBName.Text, PatrolManageSystem.TOOL.DBtype.MsSQL, PatrolManageSystem.TOOL.AuthWay.Win, this.txt_Server.Text, this.txt_User.Text, this.txt_PWD.Text);
+                        this.dbCount = this.dataBaseOperate.dbExists(Form1.dbPath, this.txt_DBName.Text, PatrolManageSystem.DBtype.MsSQL, PatrolManageSystem.AuthWay.Win, this.txt_Server.Text, this.txt_User.Text, this.txt_PWD.Text);
                         if (this.dbCount == -1)
                         {
                             // On a lookup error the entered name is kept in Form1.dbName, but
@@ -761,7 +761,7 @@ namespace PatrolManageSystem
                         }
                         else if (this.dbCount == 1)
                         {
-                            this.xml_operate.addOrReplaceNode(Form1.dbPath, PatrolManageSystem.TOOL.DBtype.MsSQL, PatrolManageSystem.TOOL.AuthWay.Win, this.txt_Server.Text, this.txt_DBName.Text, this.txt_User.Text, this.txt_PWD.Text);
+                            this.xml_operate.addOrReplaceNode(Form1.dbPath, PatrolManageSystem.DBtype.MsSQL, PatrolManageSystem.AuthWay.Win, this.txt_Server.Text, this.txt_DBName.Text, this.txt_User.Text, this.txt_PWD.Text);
                             if (showMsg)
                             {
                                 MessageBox.Show(this.mXMLLanguage.GetValue("SetSucc"), this.notes, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -773,7 +773,7 @@ namespace PatrolManageSystem
                         }
                         else if (this.dbCount == 0)
                         {
-                            this.xml_operate.addOrReplaceNode(Form1.dbPath, PatrolManageSystem.TOOL.DBtype.MsSQL, PatrolManageSystem.TOOL.AuthWay.Win, this.txt_Server.Text, this.txt_DBName.Text, this.txt_User.Text, this.txt_PWD.Text);
+                            this.xml_operate.addOrReplaceNode(Form1.dbPath, PatrolManageSystem.DBtype.MsSQL, PatrolManageSystem.AuthWay.Win, this.txt_Server.Text, this.txt_DBName.Text, this.txt_User.Text, this.txt_PWD.Text);
                             if (showMsg)
                             {
                                 MessageBox.Show(this.mXMLLanguage.GetValue("SetFail") + "\n" + string.Format(this.mXMLLanguage.GetValue("DbNotExists"), this.txt_DBName.Text), this.notes, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -795,7 +795,7 @@ namespace PatrolManageSystem
                     }
                     else
                     {
-                        this.dbCount = this.dataBaseOperate.dbExists(Form1.dbPath, this.txt_DBName.Text, PatrolManageSystem.TOOL.DBtype.MsSQL, PatrolManageSystem.TOOL.AuthWay.SQL, this.txt_Server.Text, this.txt_User.Text, this.txt_PWD.Text);
+                        this.dbCount = this.dataBaseOperate.dbExists(Form1.dbPath, this.txt_DBName.Text, PatrolManageSystem.DBtype.MsSQL, PatrolManageSystem.AuthWay.SQL, this.txt_Server.Text, this.txt_User.Text, this.txt_PWD.Text);
                         if (this.dbCount == -1)
                         {
                             Form1.dbName = this.txt_DBName.Text;
@@ -803,7 +803,7 @@ namespace PatrolManageSystem
                         }
                         else if (this.dbCount == 1)
                         {
-                            this.xml_operate.addOrReplaceNode(Form1.dbPath, PatrolManageSystem.TOOL.DBtype.MsSQL, PatrolManageSystem.TOOL.AuthWay.SQL, this.txt_Server.Text, this.txt_DBName.Text, this.txt_User.Text, this.txt_PWD.Text);
+                            this.xml_operate.addOrReplaceNode(Form1.dbPath, PatrolManageSystem.DBtype.MsSQL, PatrolManageSystem.AuthWay.SQL, this.txt_Server.Text, this.txt_DBName.Text, this.txt_User.Text, this.txt_PWD.Text);
                             if (showMsg)
                             {
                                 MessageBox.Show(this.mXMLLanguage.GetValue("SetSucc"), this.notes, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -815,7 +815,7 @@ namespace PatrolManageSystem
                         }
                         else if (this.dbCount == 0)
                         {
-                            this.xml_operate.addOrReplaceNode(Form1.dbPath, PatrolManageSystem.TOOL.DBtype.MsSQL, PatrolManageSystem.TOOL.AuthWay.SQL, this.txt_Server.Text, this.txt_DBName.Text, this.txt_User.Text, this.txt_PWD.Text);
+                            this.xml_operate.addOrReplaceNode(Form1.dbPath, PatrolManageSystem.DBtype.MsSQL, PatrolManageSystem.AuthWay.SQL, this.txt_Server.Text, this.txt_DBName.Text, this.txt_User.Text, this.txt_PWD.Text);
                             if (showMsg)
                             {
                                 MessageBox.Show(this.mXMLLanguage.GetValue("SetFail") + "\n" + string.Format(this.mXMLLanguage.GetValue("DbNotExists"), this.txt_DBName.Text), this.notes, MessageBoxButtons.OK, MessageBoxIcon.Hand);

@@ -8,20 +8,20 @@ namespace PatrolManageSystem.ClassGroup
     /// </summary>
     class GroupPerData
     {
-        private PatrolGroup group;
+        private DataTool.Model.PatrolGroup group;
         private List<PatrolPersonnel> perList;
 
         public GroupPerData()
         {
             // Both fields start non-null so callers can fill them without checks.
-            group = new PatrolGroup();
+            group = new DataTool.Model.PatrolGroup();
             perList = new List<PatrolPersonnel>();
         }
 
         /// <summary>
         /// 组
         /// </summary>
-        public PatrolGroup Group
+        public DataTool.Model.PatrolGroup Group
         {
             get { return group; }
             set { group = value; }

@@ -542,7 +542,7 @@ namespace PatrolManageSystem.ClassGroup
         /// <param name="_addOperatorGroupList">要添加的操作员巡检组集合</param>
         /// <param name="_groupList">源操作员巡检组集合</param>
         /// <returns>返回要添加的操作员巡检组集合</returns>
-        public List<OperatorGroup> genOperatorGroupList(Int32 _operatorID, List<OperatorGroup> _addOperatorGroupList, List<PatrolGroup> _groupList)
+        public List<OperatorGroup> genOperatorGroupList(Int32 _operatorID, List<OperatorGroup> _addOperatorGroupList, List<DataTool.Model.PatrolGroup> _groupList)
         {
             List<Int32> _iGroupList = new List<Int32>();
             _iGroupList = this.getGroupIDList(_addOperatorGroupList);
@@ -575,7 +575,7 @@ namespace PatrolManageSystem.ClassGroup
             }
             return oRet;
         }
-        public bool addOperatorGroup(Int32 _operatorID, List<PatrolGroup> _groupList)
+        public bool addOperatorGroup(Int32 _operatorID, List<DataTool.Model.PatrolGroup> _groupList)
         {
             bool oRet = true;
             DataTool.BLL.OperatorGroup mOpepgBLL = new DataTool.BLL.OperatorGroup();
@@ -658,7 +658,7 @@ namespace PatrolManageSystem.ClassGroup
             }
             return b;
         }
-        public bool delOperatorGroup(Int32 _operatorID, List<PatrolGroup> _groupList)
+        public bool delOperatorGroup(Int32 _operatorID, List<DataTool.Model.PatrolGroup> _groupList)
         {
             bool b = true;
             DataTool.BLL.OperatorGroup mOpgBLL = new DataTool.BLL.OperatorGroup();
@@ -676,11 +676,11 @@ namespace PatrolManageSystem.ClassGroup
             }
             return b;
         }
-        public void loadGroupToDgvw(SuperGridControl dgvw, List<PatrolGroup> _mGroupList)
+        public void loadGroupToDgvw(SuperGridControl dgvw, List<DataTool.Model.PatrolGroup> _mGroupList)
         {
             try
             {
-                foreach (PatrolGroup item in _mGroupList)
+                foreach (DataTool.Model.PatrolGroup item in _mGroupList)
                 {
                     GridRow gRow = new GridRow();
                     for (int j = 0; j < dgvw.PrimaryGrid.Columns.Count; j++)
@@ -710,9 +710,9 @@ namespace PatrolManageSystem.ClassGroup
             {
             }
         }
-        public void refGroupDgvw(SuperGridControl dgvw, List<PatrolGroup> mGroupList)
+        public void refGroupDgvw(SuperGridControl dgvw, List<DataTool.Model.PatrolGroup> mGroupList)
         {
-            foreach (PatrolGroup item in mGroupList)
+            foreach (DataTool.Model.PatrolGroup item in mGroupList)
             {
                 GridRow gRow = new GridRow();
                 for (int j = 0; j < dgvw.PrimaryGrid.Columns.Count; j++)

@@ -486,7 +486,7 @@ namespace PatrolManageSystem.ClassGroup
         /// </summary>
         /// <param name="_whereStr"></param>
         /// <returns></returns>
-        public List<PatrolGroup> getGroupList(string _whereStr)
+        public List<DataTool.Model.PatrolGroup> getGroupList(string _whereStr)
         {
             DataTool.BLL.PatrolGroup bll = new DataTool.BLL.PatrolGroup();
             try
@@ -497,7 +497,7 @@ namespace PatrolManageSystem.ClassGroup
             }
             catch
             {
-                return new List<PatrolGroup>();
+                return new List<DataTool.Model.PatrolGroup>();
             }
         }
         //载入所有人员列表

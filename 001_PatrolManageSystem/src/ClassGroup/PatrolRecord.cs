@@ -277,7 +277,7 @@ namespace PatrolManageSystem.ClassGroup
                                     // date literal is converted. The literal is
                                     // DateTime.ToString() in the current culture, so the database
                                     // has to parse that same format.
-                                    if (dbType == DBtype.OLEDB)
+                                    if (dbType == DBtype.Access)
                                     {
                                         _tempOriginalList = getRecordList("patrolDateTime between cdate('" + _StartTime.AddMinutes(-(_taskline.PatrolInterval / 2)).ToString() + "') and cdate('" +
                                             _patrolTime1.ToString() + "') order by patrolDateTime asc");
@@ -691,7 +691,7 @@ namespace PatrolManageSystem.ClassGroup
                     _StartTime = _LinkTime;
                     _LinkTime = _StartTime.AddMinutes(_taskline.LinkTakeTime + _taskline.PatrolInterval);
                 }
-                if (dbType == DBtype.OLEDB)
+                if (dbType == DBtype.Access)
                 {
                     _tempOriginalList = getRecordList("patrolDateTime between cdate('" + _StartTime.AddMinutes(-(60)).ToString() + "') and cdate('" + _LinkTime.ToString() + "') order by patrolDateTime asc");
                 }
@@ -1308,7 +1308,7 @@ namespace PatrolManageSystem.ClassGroup
             {
                 // Each table's delete has its own try block, so a failure on the first does not
                 // stop the second. The success message is shown after both attempts either way.
-                if (dbType == DBtype.OLEDB)
+                if (dbType == DBtype.Access)
                 {
                     _strWhere = "patrolDateTime between cdate('" + _startTime.Date.ToString() + "') and cdate('" + _endTime.ToString() + "')";
                 }
@@ -1324,7 +1324,7 @@ namespace PatrolManageSystem.ClassGroup
             }
             try
             {
-                if (dbType == DBtype.OLEDB)
+                if (dbType == DBtype.Access)
                 {
                     _strWhere = "RecordDateTime between cdate('" + _startTime.Date.ToString() + "') and cdate('" + _endTime.ToString() + "')";
                 }

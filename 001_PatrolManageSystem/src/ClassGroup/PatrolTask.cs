@@ -165,7 +165,7 @@ namespace PatrolManageSystem.ClassGroup
         /// <param name="_taskID">任务ID</param>
         /// <param name="_groupList">巡更组列表</param>
         /// <returns></returns>
-        public bool addTaskGroup(int _taskID, List<PatrolGroup> _groupList)
+        public bool addTaskGroup(int _taskID, List<DataTool.Model.PatrolGroup> _groupList)
         {
             bool result = false;
             bool taskgroupResult = true;
@@ -762,7 +762,7 @@ namespace PatrolManageSystem.ClassGroup
         /// <param name="_taskID">任务ID</param>
         /// <param name="_groupList">巡更组列表</param>
         /// <returns></returns>
-        public bool delTaskGroup(int _taskID, List<PatrolGroup> _groupList)
+        public bool delTaskGroup(int _taskID, List<DataTool.Model.PatrolGroup> _groupList)
         {
             bool result = false;
             bool taskgroupResult = true;

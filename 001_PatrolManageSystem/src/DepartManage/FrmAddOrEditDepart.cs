@@ -10,7 +10,6 @@ using PatrolManageSystem.ClassGroup;
 using DataTool.Model;
 using System.IO;
 using PatrolManageSystem.PersonManage;
-using DataTool.BLL;
 
 namespace PatrolManageSystem.DepartManage
 {

@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using PatrolManageSystem.ClassGroup;
-using DataTool.BLL;
 using PatrolManageSystem.TOOL;
 using DevComponents.DotNetBar.SuperGrid;
 using DataTool.Model;

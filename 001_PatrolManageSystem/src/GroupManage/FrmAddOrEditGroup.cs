@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using PatrolManageSystem.TOOL;
 using PatrolManageSystem.ClassGroup;
 using DataTool.Model;
+using PatrolGroup = DataTool.Model.PatrolGroup;
 
 namespace PatrolManageSystem.GroupManage
 {
@@ -37,7 +38,7 @@ namespace PatrolManageSystem.GroupManage
 
         private PatrolPerson person;
         private dgvwInitialization dgvwIni;
-        private PatrolGroup group;
+        private ClassGroup.PatrolGroup group;
         Operator _operator;
 
         private Xml_Operate xmloperate;//用于读取数据库连接配置xml文件
@@ -83,7 +84,7 @@ namespace PatrolManageSystem.GroupManage
             // The configuration file is read twice, once for the group and operator objects and
             // once for the person object; both calls produce the same connection string.
             xmloperate = new Xml_Operate(Form1.configFile);
-            group = new PatrolGroup(xmloperate.getConnectStr());
+            group = new ClassGroup.PatrolGroup(xmloperate.getConnectStr());
             _operator = new Operator(xmloperate.getConnectStr());
             dgvwIni = new dgvwInitialization();
             dgvwIni.rowClickEvent += new dgvwInitialization.rowClickDelegate(dgvwIni_rowClickEvent);
@@ -123,7 +124,7 @@ namespace PatrolManageSystem.GroupManage
             };
 
             xmloperate = new Xml_Operate(Form1.configFile);
-            group = new PatrolGroup(xmloperate.getConnectStr());
+            group = new ClassGroup.PatrolGroup(xmloperate.getConnectStr());
             dgvwIni = new dgvwInitialization();
             dgvwIni.rowClickEvent += new dgvwInitialization.rowClickDelegate(dgvwIni_rowClickEvent);
             this.dgvwPatrolPerson.RowClick += new EventHandler<DevComponents.DotNetBar.SuperGrid.GridRowClickEventArgs>(dgvwIni.rowClick);

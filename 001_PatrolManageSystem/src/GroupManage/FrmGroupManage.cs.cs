@@ -6,10 +6,15 @@ using System.Drawing;
 using System.Windows.Forms;
 using PatrolManageSystem.TOOL;
 using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 using PatrolManageSystem.ClassGroup;
 using DataTool.Model;
 using PatrolManageSystem.MidTable;
+using PatrolGroup = DataTool.Model.PatrolGroup;
+using GroupPerson = DataTool.Model.GroupPerson;
+using OperatorGroup = DataTool.Model.OperatorGroup;
+using TaskGroup = PatrolManageSystem.MidTable.TaskGroup;
 
 namespace PatrolManageSystem.GroupManage
 {
@@ -27,11 +32,11 @@ namespace PatrolManageSystem.GroupManage
         public loadToDgvw loadListToDgvw;
 
         PatrolManageSystem.ClassGroup.dgvwInitialization dgvwIni;        //DataGridView的初始化类
-        PatrolGroup group;
+        ClassGroup.PatrolGroup group;
         PatrolPerson person;
         Operator _operator;
-        GroupPerson groupPerson;
-        OperatorGroup operatorGroup;
+        MidTable.GroupPerson groupPerson;
+        MidTable.OperatorGroup operatorGroup;
         TaskGroup taskGroup;
         public List<GroupPerson> mGrPerList;
 
@@ -110,10 +115,10 @@ namespace PatrolManageSystem.GroupManage
             dgvwIni = new dgvwInitialization();
             operatorGroupList = new List<OperatorGroup>();
             xmloperate = new TOOL.Xml_Operate(Form1.configFile);
-            group = new PatrolGroup(xmloperate.getConnectStr());
+            group = new ClassGroup.PatrolGroup(xmloperate.getConnectStr());
             _operator = new Operator(xmloperate.getConnectStr());
-            groupPerson = new GroupPerson(xmloperate.getConnectStr());
-            operatorGroup = new OperatorGroup(xmloperate.getConnectStr());
+            groupPerson = new MidTable.GroupPerson(xmloperate.getConnectStr());
+            operatorGroup = new MidTable.OperatorGroup(xmloperate.getConnectStr());
             taskGroup = new TaskGroup(xmloperate.getConnectStr());
             dgvwIni = new dgvwInitialization();
             dgvwIni.rowClickEvent += new dgvwInitialization.rowClickDelegate(dgvwIni_rowClickEvent);

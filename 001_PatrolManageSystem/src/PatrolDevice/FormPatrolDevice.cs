@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.SuperGrid;
 using DataTool.Model;
-using DataTool.BLL;
 using PatrolManageSystem.TOOL;
 using System.Data;
 

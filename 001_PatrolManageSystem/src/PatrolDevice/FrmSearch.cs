@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DataTool.Model;
-using DataTool.BLL;
 using System.Threading;
 using PatrolManageSystem.ClassGroup;
 using DevComponents.DotNetBar;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.IO;
 
-using DataTool.BLL;
 using DataTool.Model;
 
 using PatrolManageSystem.TOOL;

@@ -7,18 +7,16 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using PatrolManageSystem.TOOL;
 using PatrolManageSystem.ClassGroup;
-using PatrolManageSystem.User;
 using DevComponents.Tree;
 using System.Data.SqlClient;
 using DataTool.Model;
 using DataConversionTool;
 using System.Threading;
 using DevComponents.DotNetBar.SuperGrid;
-using DataTool.BLL;
-using PatrolManageSystem.PersonManage.PFLocation;
 using System.Data.OleDb;
 using System.Data.Odbc;
 using System.Data;
+using PatrolGroup = DataTool.Model.PatrolGroup;
 
 namespace PatrolManageSystem.PersonManage
 {
@@ -32,7 +30,7 @@ namespace PatrolManageSystem.PersonManage
         dgvwInitialization dgvwIni;
 
         PatrolPerson person;
-        PatrolGroup group;
+        ClassGroup.PatrolGroup group;
         PatrolTask task;
         PatrolRecord record;
 
@@ -123,7 +121,7 @@ namespace PatrolManageSystem.PersonManage
             dgvwPatrolPerson.ColumnResized += new EventHandler<GridColumnEventArgs>(dgvwIni.setColumsSize);
            
             groupList = new List<PatrolGroup>();
-            group = new PatrolGroup(xmloperate.getConnectStr());
+            group = new ClassGroup.PatrolGroup(xmloperate.getConnectStr());
             perList = new List<PatrolPersonnel>();
 
             this.currOperatorID = _currOperatorID;

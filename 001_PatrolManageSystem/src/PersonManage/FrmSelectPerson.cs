@@ -6,7 +6,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using PatrolManageSystem.ClassGroup;
 using PatrolManageSystem.TOOL;
-using DataTool.BLL;
 using DataTool.Model;
 
 namespace PatrolManageSystem.PersonManage

@@ -7,7 +7,6 @@ using System.IO.Ports;
 using TOOL;
 
 
-using DataTool.BLL;
 using DataTool.Model;
 using PatrolManageSystem.ClassGroup;
 using PatrolManageSystem.TOOL;

@@ -159,7 +159,7 @@ namespace PatrolManageSystem.SysManage
                     return;
                 }
                 // Access needs no server or credentials, so NullWay and empty strings are passed.
-                dbCount = op.dbExists(txt_dbPath.Text, Form1.dbName, DBtype.Access, TOOL.AuthWay.NullWay, "", "", "");
+                dbCount = op.dbExists(txt_dbPath.Text, Form1.dbName, DBtype.Access, AuthWay.NullWay, "", "", "");
                 if (dbCount == 0)
                 {
                     // Form1.dbPath is set before createAccessDB because the path is passed from

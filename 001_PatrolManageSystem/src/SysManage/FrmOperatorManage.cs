@@ -11,7 +11,6 @@ using DataTool.DBUtility;
 
 using TOOL;
 
-using PatrolManageSystem.DataSet;
 using PatrolManageSystem.ClassGroup;
 using PatrolManageSystem.TOOL;
 using PatrolManageSystem.MidTable;

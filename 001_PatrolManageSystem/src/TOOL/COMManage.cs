@@ -102,7 +102,6 @@ namespace TOOL
             COM.WriteTimeout = 50;
             COM.ReadBufferSize = 4096;
             COM.WriteBufferSize = 4096;
-            COM.ReceivedBytesThreshold = 1;
             COM.BaudRate = 115200;
             COM.DataBits = 8;
             COM.StopBits = StopBits.One;

@@ -15,14 +15,11 @@ using DevComponents.DotNetBar.SuperGrid;
 using Microsoft.VisualBasic.FileIO;
 
 using DataTool.Model;
-using DataTool.BLL;
-using other;
 using ADOX;
 using TOOL;
 using ADODB;
 
 
-using PatrolManageSystem.OFFLINE;
 using PatrolManageSystem.TOOL;
 
 

@@ -17,7 +17,7 @@ namespace TOOL
     /// <summary>
     /// SPort类
     /// </summary>
-    class SPort
+    partial class SPort
     {
         #region 定义委托和事件
         //获取有效设备列表
@@ -103,7 +103,7 @@ namespace TOOL
         //记录编号列表
         private ulong[] iRecordNumList = null;
         //采集记录类型
-        private byte recordType = 0;
+        private byte mRecordType = 0;
         //缺漏记录
         private List<DataPackage> missRd = null;
         //设备编号
@@ -117,11 +117,11 @@ namespace TOOL
         {
             get
             {
-                return recordType;
+                return mRecordType;
             }
             set
             {
-                recordType = value;
+                mRecordType = value;
             }
         }
         //com列表
@@ -266,7 +266,7 @@ namespace TOOL
             {
                 return;
             }
-            recordType = _recordType;
+            mRecordType = _recordType;
             DataPackage oSur = new DataPackage(deviceNum, 0x03, 0x01);
             oSur.CmdIndex = 0;
             oSur.CommandComplete = delegate(DataPackage s, DataPackage r, ref Boolean over)//添加完成委托
@@ -283,7 +283,7 @@ namespace TOOL
                     if (usedPersonCapacity > 0)
                     {
                         perCount = 0;
-                        getPersonList(recordType);
+                        getPersonList(mRecordType);
                     }
                     else
                     {
@@ -311,7 +311,7 @@ namespace TOOL
             {
                 return;
             }
-            recordType = _recordType;
+            mRecordType = _recordType;
             List<DataPackage> dpList = new List<DataPackage>((int)usedPersonCapacity);
             DataPackage oSur = new DataPackage(deviceNum, 0x03, 0x03);
             oSur.CmdIndex = 0;
@@ -398,7 +398,7 @@ namespace TOOL
             {
                 return;
             }
-            recordType = _recordType;
+            mRecordType = _recordType;
             if (UpLabEvent != null)
             {
                 UpLabEvent(mXMLLanguage.GetValue("UpLoadPer"));
@@ -449,7 +449,7 @@ namespace TOOL
                                     upPro += 5;
                                     if (SetProEvent != null)
                                     {
-                                        SetProEvent(recordType, 5, false);
+                                        SetProEvent(mRecordType, 5, false);
                                     }
                                 }
                             };
@@ -511,7 +511,7 @@ namespace TOOL
                                         }
                                         if (SetProEvent != null)
                                         {
-                                            SetProEvent(recordType, remainPerson, false);
+                                            SetProEvent(mRecordType, remainPerson, false);
                                         }
                                         if (UpLoadCompleteEvent != null)
                                         {
@@ -570,7 +570,7 @@ namespace TOOL
                                         }
                                         if (SetProEvent != null)
                                         {
-                                            SetProEvent(recordType, 5, false);
+                                            SetProEvent(mRecordType, 5, false);
                                         }
                                         if (UpLoadCompleteEvent != null)
                                         {
@@ -631,7 +631,7 @@ namespace TOOL
                             }
                             if (SetProEvent != null)
                             {
-                                SetProEvent(recordType, _personList.Count, false);
+                                SetProEvent(mRecordType, _personList.Count, false);
                             }
                             upPro += _personList.Count;
 
@@ -707,7 +707,7 @@ namespace TOOL
                             {
                                 if (SetProEvent != null)
                                 {
-                                    SetProEvent(recordType, oneDelCount, false);
+                                    SetProEvent(mRecordType, oneDelCount, false);
                                 }
                                 delPro += oneDelCount;
                             }
@@ -747,7 +747,7 @@ namespace TOOL
                                 {
                                     if (SetProEvent != null)
                                     {
-                                        SetProEvent(recordType, remainer, false);
+                                        SetProEvent(mRecordType, remainer, false);
                                     }
                                     delPro += remainer;
                                     // DelPerCompleteEvent fires only from the last packet, once
@@ -795,7 +795,7 @@ namespace TOOL
                                 {
                                     if (SetProEvent != null)
                                     {
-                                        SetProEvent(recordType, oneDelCount, false);
+                                        SetProEvent(mRecordType, oneDelCount, false);
                                     }
                                     delPro += oneDelCount;
                                     if (delPro >= _personList.Count)
@@ -928,7 +928,7 @@ namespace TOOL
             {
                 return;
             }
-            recordType = _recordType;
+            mRecordType = _recordType;
             DataPackage oSur = new DataPackage(deviceNum, 0x04, 0x01);
             oSur.CmdIndex = 0;
             oSur.CommandComplete = delegate(DataPackage s, DataPackage r, ref Boolean over)//添加完成委托
@@ -951,7 +951,7 @@ namespace TOOL
                     sysLoopFlag = ConversionTool.ByteToInt32(ConversionTool.copyOfRange(temp, 19, 1));
                     // Online reading of patrol records fetches only the newest record. Otherwise
                     // the full collection starts.
-                    if (_isOne && recordType == 1)
+                    if (_isOne && mRecordType == 1)
                     {
                         getLastRecord();
                     }
@@ -981,7 +981,7 @@ namespace TOOL
             }
             List<byte> dataList = new List<byte>(9);
             //封装记录类型
-            dataList.Add(recordType);
+            dataList.Add(mRecordType);
             //封装起始地址
             dataList.AddRange(ConversionTool.Int32ToByte(patrolRecordEndNum));//将uint转成4个byte
             //封装读取记录个数
@@ -1049,7 +1049,7 @@ namespace TOOL
             UInt32 remainder = 0;
             UInt32 readTime = 0;
             uint iBeginAddr = 1;
-            if (recordType == 1)//巡更
+            if (mRecordType == 1)//巡更
             {
                 if (patrolLoopFlag == 0)//如果是非覆盖记录
                 {
@@ -1135,7 +1135,7 @@ namespace TOOL
                 startNum = iBeginAddr;
                 endNum = patrolRecordEndNum;
             }
-            else if (recordType == 2)//系统
+            else if (mRecordType == 2)//系统
             {
                 if (sysLoopFlag == 0)//如果是非覆盖记录
                 {
@@ -1231,7 +1231,7 @@ namespace TOOL
                 mReadRecordList = new List<DataPackage>(max);
                 if (SetProEvent != null)
                 {
-                    SetProEvent(recordType, (int)recordCount, true);
+                    SetProEvent(mRecordType, (int)recordCount, true);
                 }
                 for (i = 1; i <= readTime; i++)
                 {
@@ -1258,7 +1258,7 @@ namespace TOOL
                     }
                     List<byte> dataList = new List<byte>(9);
                     //封装记录类型
-                    dataList.Add(recordType);
+                    dataList.Add(mRecordType);
                     //封装起始地址
                     dataList.AddRange(ConversionTool.Int32ToByte(iBeginAddr));//将uint转成4个byte
                     //封装读取记录个数
@@ -1298,7 +1298,7 @@ namespace TOOL
                             _oneReadCount = ConversionTool.ByteToInt32(ConversionTool.copyOfRange(temp, 5, 4));
                             if (SetProEvent != null)
                             {
-                                SetProEvent(recordType, (int)_oneReadCount, false);
+                                SetProEvent(mRecordType, (int)_oneReadCount, false);
                             }
                             // CmdIndex runs from 1 to readTime, so only the last batch's
                             // completion starts the analysis thread. Analysis must not begin while
@@ -1327,7 +1327,7 @@ namespace TOOL
             {
                 if (SetProEvent != null)
                 {
-                    SetProEvent(recordType, (int)recordCount, true);
+                    SetProEvent(mRecordType, (int)recordCount, true);
                 }
                 // With fewer than 50 records a single request asks for all of them, unless the
                 // ring wrap cuts it below.
@@ -1343,7 +1343,7 @@ namespace TOOL
                     }
                     List<byte> dataList = new List<byte>(9);
                     //封装记录类型
-                    dataList.Add(recordType);
+                    dataList.Add(mRecordType);
                     //封装起始地址
                     dataList.AddRange(ConversionTool.Int32ToByte(iBeginAddr));//将uint转成4个byte
                     //封装读取记录个数
@@ -1376,7 +1376,7 @@ namespace TOOL
                             {
                                 // In this branch the whole record count is reported at once rather
                                 // than per batch.
-                                SetProEvent(recordType, (int)recordCount, false);
+                                SetProEvent(mRecordType, (int)recordCount, false);
                             }
                             if (mCmdMax == (int)s.CmdIndex)
                             {
@@ -1403,11 +1403,11 @@ namespace TOOL
         private void getResult()
         {
             Thread.CurrentThread.Name = "记录线程";
-            if (recordType == 1)
+            if (mRecordType == 1)
             {
                 RecordAnalyse();
             }
-            else if (recordType == 2)
+            else if (mRecordType == 2)
             {
                 SysRecordAnalyse();
             }
@@ -1609,7 +1609,7 @@ namespace TOOL
                 UpLabEvent(mXMLLanguage.GetValue("UndetectedRcd"));
                 // The count is sent as a negative value so the progress bar steps back by the
                 // number of slots still missing.
-                SetProEvent(recordType, -blankCount, false);
+                SetProEvent(mRecordType, -blankCount, false);
             }
         }
         /// <summary>
@@ -1803,7 +1803,7 @@ namespace TOOL
                         _oneReadCount = ConversionTool.ByteToInt32(ConversionTool.copyOfRange(temp, 5, 4));
                         if (SetProEvent != null)
                         {
-                            SetProEvent(recordType, (int)_oneReadCount, false);
+                            SetProEvent(mRecordType, (int)_oneReadCount, false);
                         }
                         if (mCmdMax == (int)s.CmdIndex)
                         {
@@ -1827,11 +1827,11 @@ namespace TOOL
         private void getMissResult()
         {
             Thread.CurrentThread.Name = "丢失记录线程";
-            if (recordType == 1)
+            if (mRecordType == 1)
             {
                 missPatrolRecordAnalyse(missRd);
             }
-            else if (recordType == 2)
+            else if (mRecordType == 2)
             {
                 missSysRecordAnalyse(missRd);
             }
@@ -1935,7 +1935,7 @@ namespace TOOL
 
                     List<byte> dataList = new List<byte>(9);
                     //封装记录类型
-                    dataList.Add(recordType);
+                    dataList.Add(mRecordType);
                     //封装起始地址
                     dataList.AddRange(ConversionTool.Int32ToByte(iBeginAddr));//将uint转成4个byte
                     //封装读取记录个数
@@ -1954,7 +1954,7 @@ namespace TOOL
                 {
                     List<byte> dataList = new List<byte>(9);
                     //封装记录类型
-                    dataList.Add(recordType);
+                    dataList.Add(mRecordType);
                     //封装起始地址
                     dataList.AddRange(ConversionTool.Int32ToByte(iBeginAddr));//将uint转成4个byte
                     //封装读取记录个数
@@ -2117,14 +2117,14 @@ namespace TOOL
             // Payload: 1-byte record type, 4-byte end pointer, one trailing zero byte, 6 bytes in
             // all, matching the length passed below.
             List<byte> dataList = new List<byte>(6);
-            dataList.Add(recordType);
-            if (recordType == 1)
+            dataList.Add(mRecordType);
+            if (mRecordType == 1)
             {
                 // Sending the end pointer as the new break point tells the device which records
                 // the next session should treat as already read.
                 dataList.AddRange(ConversionTool.Int32ToByte(patrolRecordEndNum));
             }
-            else if (recordType == 2)
+            else if (mRecordType == 2)
             {
                 dataList.AddRange(ConversionTool.Int32ToByte(sysRecordEndNum));
             }
@@ -2138,17 +2138,17 @@ namespace TOOL
                     // After the pointer is accepted, the patrol flag is read back. If it is 0x01
                     // it is cleared by setSway.
                     getSway(deviceNum);
-                    if (recordType == 1)
+                    if (mRecordType == 1)
                     {
                         MessageBox.Show(mXMLLanguage.GetValue("PatrRecCollComplete"), notes, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
-                    else if (recordType == 2)
+                    else if (mRecordType == 2)
                     {
                         MessageBox.Show(mXMLLanguage.GetValue("SysRecCollComplete"), notes, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                     if (GetRdCompletEvent != null)
                     {
-                        GetRdCompletEvent(recordType);
+                        GetRdCompletEvent(mRecordType);
                     }
                 }
             };
@@ -3333,7 +3333,7 @@ namespace TOOL
                 pInfoList.Add(pInfo);
                 if (SetProEvent != null)
                 {
-                    SetProEvent(recordType, (int)perCount, false);
+                    SetProEvent(mRecordType, (int)perCount, false);
                 }
             }
         }

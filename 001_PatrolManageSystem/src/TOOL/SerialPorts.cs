@@ -11,10 +11,8 @@ using System.Threading;
 
 using DataTool.Model;
 using PatrolManageSystem.TOOL;
-using PatrolManageSystem.Model;
 using PatrolManageSystem.ClassGroup;
 using System.Diagnostics;
-using PatrolManageSystem.FCForm;
 
 namespace TOOL
 {

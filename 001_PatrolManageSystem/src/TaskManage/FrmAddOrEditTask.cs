@@ -13,6 +13,9 @@ using System.Threading;
 using PatrolManageSystem.PersonManage;
 using PatrolManageSystem.GroupManage;
 using PatrolGroup = DataTool.Model.PatrolGroup;
+using OperatorGroup = DataTool.Model.OperatorGroup;
+using OperatorTask = DataTool.Model.OperatorTask;
+using TaskGroup = PatrolManageSystem.MidTable.TaskGroup;
 
 namespace PatrolManageSystem.TaskManage
 {
