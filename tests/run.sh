@@ -7,7 +7,9 @@ dotnet build PatrolManageSystem.sln -c Debug -nologo -v q
 out=tests/PatrolTests/bin/Debug/net48
 log=$(mktemp)
 set +e
-xvfb-run -a mono "$out/xunit.console.exe" "$out/PatrolTests.dll" -parallel none -noshadow 2>&1 | tee "$log"
+# The reader stand-in's pseudo-terminal opens in the test process through this shim.
+LD_PRELOAD="$PWD/stubs/PatrolDevice/bin/Debug/net48/libptyshim.so" \
+  xvfb-run -a mono "$out/xunit.console.exe" "$out/PatrolTests.dll" -parallel none -noshadow 2>&1 | tee "$log"
 rc=${PIPESTATUS[0]}
 set -e
 # xunit's summary line, restated as "N passed, N failed".

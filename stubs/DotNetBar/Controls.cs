@@ -263,7 +263,7 @@ namespace DevComponents.DotNetBar.Controls
 
         public ProgressBarX()
         {
-            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
             BackgroundStyle = new ElementStyle();
         }
 
@@ -496,10 +496,11 @@ namespace DevComponents.Editors.DateTimeAdv
     /// <summary>A date/time editor over DateTimePicker; values are clamped to MinDate..MaxDate.</summary>
     public class DateTimeInput : DateTimePicker, ISupportInitialize
     {
-        private eDateTimePickerFormat format = eDateTimePickerFormat.Long;
+        private eDateTimePickerFormat format;
 
         public DateTimeInput()
         {
+            Format = eDateTimePickerFormat.Short;
             BackgroundStyle = new DevComponents.DotNetBar.ElementStyle();
             ButtonDropDown = new InputButtonSettings();
             MonthCalendar = new CalendarSettings();

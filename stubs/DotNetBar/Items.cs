@@ -109,18 +109,12 @@ namespace DevComponents.DotNetBar
             OnChanged();
         }
 
-        public void Remove(BaseItem item)
-        {
-            List.Remove(item);
-            OnChanged();
-        }
-
-        public bool Contains(BaseItem item)
+        internal bool Contains(BaseItem item)
         {
             return List.Contains(item);
         }
 
-        public int IndexOf(BaseItem item)
+        internal int IndexOf(BaseItem item)
         {
             return List.IndexOf(item);
         }
@@ -140,16 +134,6 @@ namespace DevComponents.DotNetBar
     public class ButtonItem : BaseItem
     {
         private ContextMenuStrip popup;
-
-        public ButtonItem()
-        {
-        }
-
-        public ButtonItem(string name, string text)
-        {
-            Name = name;
-            Text = text;
-        }
 
         public Image Image { get; set; }
         public Icon Icon { get; set; }
@@ -232,7 +216,7 @@ namespace DevComponents.DotNetBar
     {
         public Bar()
         {
-            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
             Items = new SubItemsCollection(this);
         }
 
@@ -295,7 +279,7 @@ namespace DevComponents.DotNetBar
 
         public ItemPanel()
         {
-            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
             Items = new SubItemsCollection(this);
             BackgroundStyle = new ElementStyle();
             LayoutOrientation = eOrientation.Vertical;

@@ -27,7 +27,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         public SuperGridControl()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint
-                | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
+                | ControlStyles.ResizeRedraw | ControlStyles.Selectable | ControlStyles.SupportsTransparentBackColor, true);
             BackColor = Color.White;
             primaryGrid = new GridPanel(this);
             DefaultVisualStyles = new DefaultVisualStyles();
@@ -451,7 +451,7 @@ namespace DevComponents.DotNetBar.SuperGrid
                             cell.Value = !ToBool(old);
                             if (CellValueChanged != null)
                             {
-                                CellValueChanged(this, new GridCellValueChangedEventArgs(cell, old, cell.Value));
+                                CellValueChanged(this, new GridCellValueChangedEventArgs(cell));
                             }
                         }
                     }

@@ -328,7 +328,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         public bool AllowSelection { get; set; }
 
         /// <summary>Index of the row in its panel's Rows, or -1.</summary>
-        public int Index
+        internal int Index
         {
             get { return Owner == null ? -1 : Owner.Rows.IndexOf(this); }
         }
@@ -534,16 +534,12 @@ namespace DevComponents.DotNetBar.SuperGrid
 
     public class GridCellValueChangedEventArgs : EventArgs
     {
-        public GridCellValueChangedEventArgs(GridCell cell, object oldValue, object newValue)
+        public GridCellValueChangedEventArgs(GridCell cell)
         {
             GridCell = cell;
-            OldValue = oldValue;
-            NewValue = newValue;
         }
 
         public GridCell GridCell { get; private set; }
-        public object OldValue { get; private set; }
-        public object NewValue { get; private set; }
     }
 
     public class GridColumnHeaderClickEventArgs : EventArgs

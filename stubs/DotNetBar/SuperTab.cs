@@ -56,7 +56,7 @@ namespace DevComponents.DotNetBar
 
         public SuperTabControl()
         {
-            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
             Tabs = new SubItemsCollection(this);
             Tabs.Changed += delegate { EnsureSelection(); };
             ControlBox = new SuperTabControlBox();
