@@ -9,7 +9,7 @@ log=$(mktemp)
 set +e
 # The reader stand-in's pseudo-terminal opens in the test process through this shim.
 LD_PRELOAD="$PWD/stubs/PatrolDevice/bin/Debug/net48/libptyshim.so" \
-  xvfb-run -a mono "$out/xunit.console.exe" "$out/PatrolTests.dll" -parallel none -noappdomain 2>&1 | tee "$log"
+  xvfb-run -a mono "$out/xunit.console.exe" "$out/PatrolTests.dll" -parallel none -noappdomain -verbose 2>&1 | tee "$log"
 rc=${PIPESTATUS[0]}
 set -e
 # xunit's summary line, restated as "N passed, N failed".

@@ -179,7 +179,6 @@ partial class Form1
 		this.txt_PWD.PasswordChar = '*';
 		this.txt_PWD.Size = new System.Drawing.Size(200, 21);
 		this.txt_PWD.TabIndex = 3;
-		this.txt_PWD.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txt_PWD_KeyPress);
 		//
 		//chkRemPwd
 		//
@@ -264,6 +263,7 @@ partial class Form1
 		this.Text = "巡更管理系统";
 		this.Load += new System.EventHandler(this.Form1_Load);
 		this.Shown += new System.EventHandler(this.Form1_Shown);
+		this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
 		this.pnlTitle.ResumeLayout(false);
 		this.pnlLogin.ResumeLayout(false);
 		this.panelEx1.ResumeLayout(false);

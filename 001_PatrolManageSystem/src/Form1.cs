@@ -195,15 +195,6 @@ namespace PatrolManageSystem
             login();
         }
 
-        private void txt_PWD_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            if (e.KeyChar == (char)Keys.Enter)
-            {
-                e.Handled = true;
-                login();
-            }
-        }
-
         private void login()
         {
             Operators op = selectedOperator();
@@ -291,6 +282,28 @@ namespace PatrolManageSystem
         private void btnExit_Click(object sender, EventArgs e)
         {
             this.Close();
+        }
+
+        /// <summary>
+        /// Application.Exit (after a database is created, or on logout) is turned into closing
+        /// the open windows one by one, innermost first, each time the program goes idle, so
+        /// every dialog loop it was called from ends as a dialog does. Mono's Exit disposes the
+        /// windows under those loops and posts a single quit message, so the process never ended.
+        /// </summary>
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            Application.Idle -= closeInnermost;
+            if (e.CloseReason == CloseReason.ApplicationExitCall)
+            {
+                e.Cancel = true;
+                Application.Idle += closeInnermost;
+            }
+        }
+
+        private void closeInnermost(object sender, EventArgs e)
+        {
+            FormCollection open = Application.OpenForms;
+            (open.Count == 0 ? this : open[open.Count - 1]).Close();
         }
     }
 }

@@ -15,6 +15,20 @@ namespace DevComponents.DotNetBar
 
     public class Office2007Form : Form
     {
+        // The screens never dispose their modal dialogs, as Windows allows. Mono's Form.Dispose(false), run by
+        // the finalizer, lays out the dialog and its message boxes again with fonts already finalized, and the
+        // GDI+ error ends the program. So a closed dialog lets go of its message boxes here, on the UI thread,
+        // and the finalizer's Dispose is left out.
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (Modal) foreach (Form owned in OwnedForms) owned.Owner = null;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) base.Dispose(disposing);
+        }
     }
 
     public static class MessageBoxEx
@@ -536,6 +550,14 @@ namespace DevComponents.Editors.DateTimeAdv
                 if (value > MaxDate) value = MaxDate;
                 base.Value = value;
             }
+        }
+
+        // DotNetBar raises Click when the input is clicked (the screens keep the value to restore on it);
+        // Mono's DateTimePicker does not.
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            OnClick(e);
         }
 
         public void BeginInit()

@@ -1448,7 +1448,7 @@ namespace PatrolManageSystem.ClassGroup
                                         {
                                             repeat = true;
                                             _existsPerList.RemoveAt(repeatNum);
-                                            jobNumList.Remove(repeatNum);
+                                            jobNumList.RemoveAt(repeatNum);
                                         }
                                     }
                                     catch
@@ -1507,7 +1507,7 @@ namespace PatrolManageSystem.ClassGroup
                                         {
                                             repeat = true;
                                             _existsPerList.RemoveAt(repeatNum);
-                                            cardNumList.Remove(repeatNum);
+                                            cardNumList.RemoveAt(repeatNum);
                                         }
                                     }
                                     catch

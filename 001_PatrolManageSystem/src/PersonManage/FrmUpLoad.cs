@@ -495,6 +495,7 @@ namespace PatrolManageSystem.PersonManage
 
         private void FrmUpLoad_FormClosing(object sender, FormClosingEventArgs e)
         {
+            close = true;
         }
 
         private void FrmUpLoad_FormClosed(object sender, FormClosedEventArgs e)

@@ -43,7 +43,7 @@ namespace PatrolManageSystem.SysManage
             this.pnlOperator.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlOperator.Location = new System.Drawing.Point(0, 0);
             this.pnlOperator.Name = "pnlOperator";
-            this.pnlOperator.Size = new System.Drawing.Size(297, 72);
+            this.pnlOperator.Size = new System.Drawing.Size(297, 36);
             this.pnlOperator.Style.Alignment = System.Drawing.StringAlignment.Center;
             this.pnlOperator.Style.BackColor1.Color = System.Drawing.Color.FromArgb(207, 221, 238);
             this.pnlOperator.Style.BackColor2.Color = System.Drawing.Color.FromArgb(207, 221, 238);
@@ -78,7 +78,7 @@ namespace PatrolManageSystem.SysManage
             // 
             this.line1.Dock = System.Windows.Forms.DockStyle.Top;
             this.line1.ForeColor = System.Drawing.Color.Gray;
-            this.line1.Location = new System.Drawing.Point(0, 72);
+            this.line1.Location = new System.Drawing.Point(0, 36);
             this.line1.Name = "line1";
             this.line1.Size = new System.Drawing.Size(297, 13);
             this.line1.TabIndex = 1;
@@ -92,7 +92,7 @@ namespace PatrolManageSystem.SysManage
             this.pnlChangePwd.Controls.Add(this.labConfirm);
             this.pnlChangePwd.Controls.Add(this.txt_Confirm);
             this.pnlChangePwd.Dock = System.Windows.Forms.DockStyle.Top;
-            this.pnlChangePwd.Location = new System.Drawing.Point(0, 85);
+            this.pnlChangePwd.Location = new System.Drawing.Point(0, 49);
             this.pnlChangePwd.Name = "pnlChangePwd";
             this.pnlChangePwd.Size = new System.Drawing.Size(297, 68);
             this.pnlChangePwd.Style.Alignment = System.Drawing.StringAlignment.Center;
@@ -152,7 +152,7 @@ namespace PatrolManageSystem.SysManage
             this.panelEx1.Controls.Add(this.btnSave);
             this.panelEx1.Controls.Add(this.btnExit);
             this.panelEx1.Dock = System.Windows.Forms.DockStyle.Top;
-            this.panelEx1.Location = new System.Drawing.Point(0, 153);
+            this.panelEx1.Location = new System.Drawing.Point(0, 117);
             this.panelEx1.Name = "panelEx1";
             this.panelEx1.Size = new System.Drawing.Size(297, 40);
             this.panelEx1.Style.Alignment = System.Drawing.StringAlignment.Center;
@@ -191,7 +191,7 @@ namespace PatrolManageSystem.SysManage
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(297, 196);
+            this.ClientSize = new System.Drawing.Size(297, 160);
             this.Controls.Add(this.panelEx1);
             this.Controls.Add(this.pnlChangePwd);
             this.Controls.Add(this.line1);

@@ -625,6 +625,7 @@ namespace TOOL
                     {
                         if (r.CmdType == 0x21 && r.Cmd == 0x01)
                         {
+                            comList[0].SetTimeout(5000, 3);
                             if (UpLabEvent != null)
                             {
                                 UpLabEvent(mXMLLanguage.GetValue("UpLoadPerComplete"));
@@ -635,7 +636,6 @@ namespace TOOL
                             }
                             upPro += _personList.Count;
 
-                            comList[0].SetTimeout(5000, 3);
                         }
                     };
                     oneSur.Timeout = delegate(DataPackage s)//添加超时委托

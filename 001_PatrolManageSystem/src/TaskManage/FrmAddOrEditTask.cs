@@ -1997,20 +1997,17 @@ namespace PatrolManageSystem.TaskManage
                             selectTaskLineList.Add(addTaskLineList[i]);
                         }
                     }
-                    // Updated lines replace their old entries in the selected list that is
-                    // returned to the caller.
+                    // Updated lines were moved out of the selected list while editing, so they go
+                    // back in, in patrol order, and the list returned to the caller is whole.
                     if (updateTaskLineList.Count > 0)
                     {
                         for (int i = 0; i < updateTaskLineList.Count; i++)
                         {
-                            for (int j = 0; j < selectTaskLineList.Count; j++)
-                            {
-                                if (updateTaskLineList[i].LinkID == selectTaskLineList[j].LinkID )
-                                {
-                                    selectTaskLineList[j] = updateTaskLineList[i];
-                                }
-                            }
+                            int linkID = updateTaskLineList[i].LinkID;
+                            selectTaskLineList.RemoveAll(l => l.LinkID == linkID);
+                            selectTaskLineList.Add(updateTaskLineList[i]);
                         }
+                        task.sortTaskLine(selectTaskLineList);
                     }
                     MessageBox.Show(this.txt_Name.Text + "\n" + this.mXMLLanguage.GetValue("EditSucc"), this.notes, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     refDgvwEvent(OperationType, this.personWay, this.selectGroupList, this.selectPersonList, this.selectTaskLineList);
