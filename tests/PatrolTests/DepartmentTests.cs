@@ -9,6 +9,7 @@ using PatrolManageSystem.ClassGroup;
 using PatrolManageSystem.DepartManage;
 using PatrolManageSystem.TOOL;
 using Xunit;
+using static PatrolTests.PatrolDatabase;
 
 namespace PatrolTests
 {
@@ -38,11 +39,6 @@ namespace PatrolTests
             main.Show();
             Application.DoEvents();
             return main;
-        }
-
-        public static void Sql(params string[] sql)
-        {
-            Assert.True(new DataBaseOperate(Form1.configFile).ExcelCmd(DBtype.MsSQL, new List<string>(sql)));
         }
 
         public static string Cell(string sql)
@@ -160,7 +156,7 @@ namespace PatrolTests
         [Fact]
         public void DeletingDepartmentsMovesTheirMembersToDepartmentOne()
         {
-            Staff.Sql("update PatrolPersonnel set DepID = 3 where Name = 'Bob'");
+            Sql("update PatrolPersonnel set DepID = 3 where Name = 'Bob'");
             Staff.Select(departs, 1, 2, 3);
             Staff.Press(screen, "tsbtnDel_Click", DialogResult.Yes);
             Assert.Equal("1", Staff.Cell("select DepID from Department"));

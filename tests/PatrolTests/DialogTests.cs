@@ -15,6 +15,7 @@ using PatrolManageSystem.SysManage;
 using PatrolManageSystem.TaskManage;
 using PatrolManageSystem.TOOL;
 using Xunit;
+using static PatrolTests.PatrolDatabase;
 
 namespace PatrolTests
 {
@@ -31,7 +32,7 @@ namespace PatrolTests
         public DialogTests(SqlServerStandIn sql)
         {
             Screens.NewDatabase(sql, "Dialog");
-            Screens.Sql("insert into PatrolGroup (GroupName, GroupRemark) values ('Day', '')",
+            Sql("insert into PatrolGroup (GroupName, GroupRemark) values ('Day', '')",
                 "insert into PatrolGroup (GroupName, GroupRemark) values ('Weekend', '')");
             var task = new PatrolTask(PatrolDatabase.ConnectStr());
             task.addTask("Rounds", 3, true, "");

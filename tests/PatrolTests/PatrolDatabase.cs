@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using PatrolManageSystem;
@@ -27,6 +28,18 @@ namespace PatrolTests
             op.iniRadSQLConnect(Server, dbName, sql.User, sql.Password);
             // The setup ends with the program's "database created" message box.
             Ui.Answering(DialogResult.OK, () => op.ExecuteSqlFile(DBtype.MsSQL));
+        }
+
+        /// <summary>Runs statements on the patrol database in one transaction, as FrmDBManage's purge does.</summary>
+        public static void Sql(params string[] statements)
+        {
+            Xunit.Assert.True(new DataBaseOperate(Form1.configFile).ExcelCmd(DBtype.MsSQL, new List<string>(statements)));
+        }
+
+        /// <summary>A message text of the Msg section, as the screens show it.</summary>
+        public static string Msg(string key)
+        {
+            return RENTARO.GetLaguageDocument("Msg").GetValue(key);
         }
 
         /// <summary>The connection string every ClassGroup/MidTable wrapper is built with, as the screens build it.</summary>

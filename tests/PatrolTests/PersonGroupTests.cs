@@ -11,6 +11,7 @@ using PatrolManageSystem.ClassGroup;
 using PatrolManageSystem.GroupManage;
 using PatrolManageSystem.PersonManage;
 using Xunit;
+using static PatrolTests.PatrolDatabase;
 
 namespace PatrolTests
 {
@@ -101,7 +102,7 @@ namespace PatrolTests
         [Fact]
         public void AnEmptyNameATakenCardOrJobNumberOrAPointCardIsRefused()
         {
-            Staff.Sql("insert into PatrolDevicePoint (PointName, SerialNumber, InstallAdress) values ('Gate', 7001, '')");
+            Sql("insert into PatrolDevicePoint (PointName, SerialNumber, InstallAdress) values ('Gate', 7001, '')");
             var screen = Guards();
             var frm = Dialog(screen, new PatrolPersonnel { JobNum = 4 }, Operation.Add);
             Assert.Equal(new[] { "The name must not be empty." }, SaveGuard(frm, " ", "5004", 4));

@@ -10,6 +10,7 @@ using PatrolManageSystem.ClassGroup;
 using PatrolManageSystem.PtrolPoint;
 using PatrolManageSystem.TOOL;
 using Xunit;
+using static PatrolTests.PatrolDatabase;
 
 namespace PatrolTests
 {
@@ -25,11 +26,6 @@ namespace PatrolTests
             PatrolDatabase.Create(sql, "PointLine" + (++count));
             ClsFont.IniFontName();
             cs = PatrolDatabase.ConnectStr();
-        }
-
-        private static string Msg(string key)
-        {
-            return RENTARO.GetLaguageDocument("Msg").GetValue(key);
         }
 
         private List<string> Points()

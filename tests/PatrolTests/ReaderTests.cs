@@ -14,6 +14,7 @@ using PatrolManageSystem.PtrolPoint;
 using PatrolManageSystem.TOOL;
 using TOOL;
 using Xunit;
+using static PatrolTests.PatrolDatabase;
 
 namespace PatrolTests
 {
@@ -197,7 +198,6 @@ namespace PatrolTests
                 r.ItemArray.Select(v => v is DateTime ? ((DateTime)v).ToString("yyyy-MM-dd HH:mm") : v.ToString()))).ToArray();
         }
 
-        static string Msg(string key) { return RENTARO.GetLaguageDocument("Msg").GetValue(key); }
 
         [Fact]
         public void CollectingPatrolRecordsImportsTheUnreadOnesOnce()

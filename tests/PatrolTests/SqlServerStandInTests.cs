@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using PatrolManageSystem;
 using PatrolManageSystem.TOOL;
 using Xunit;
+using static PatrolTests.PatrolDatabase;
 
 namespace PatrolTests
 {
@@ -24,11 +25,6 @@ namespace PatrolTests
             PatrolDatabase.Create(sql, mDb);
             // As the screens do: a wrapper's constructor sets the data layer's connection.
             new PatrolManageSystem.ClassGroup.Operator(PatrolDatabase.ConnectStr());
-        }
-
-        private static string Msg(string key)
-        {
-            return RENTARO.GetLaguageDocument("Msg").GetValue(key);
         }
 
         private static void PointConfigAt(SqlServerStandIn sql, string db, string pwd)

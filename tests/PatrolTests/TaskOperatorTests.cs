@@ -12,6 +12,7 @@ using PatrolManageSystem.SysManage;
 using PatrolManageSystem.TaskManage;
 using PatrolManageSystem.TOOL;
 using Xunit;
+using static PatrolTests.PatrolDatabase;
 
 namespace PatrolTests
 {
@@ -37,11 +38,6 @@ namespace PatrolTests
                 "insert into PatrolPersonnel (JobNum, Name, Sex, PositionID, IDType, NationID, DepID, CardNum) values (1, 'Alice', 'F', 1, 1, 1, 1, 5001)",
                 "insert into PatrolGroup (GroupName, GroupRemark) values ('Night', '')",
                 "insert into GroupPerson values (1, 1)");
-        }
-
-        public static void Sql(params string[] sql)
-        {
-            Assert.True(new DataBaseOperate(Form1.configFile).ExcelCmd(DBtype.MsSQL, new List<string>(sql)));
         }
 
         public static int Count(string sql)
