@@ -91,20 +91,6 @@ namespace PatrolTests
             Assert.False(post.delPost("x"));
         }
 
-        /// <summary>Runs the steps on FrmCorporateInfo once FormMain's menu has shown it.</summary>
-        private static void OnCompanyDialog(Action<Form> steps)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                var form = Application.OpenForms.OfType<FrmCorporateInfo>().FirstOrDefault(f => f.Visible);
-                if (form == null) return;
-                timer.Stop();
-                steps(form);
-            };
-            timer.Start();
-        }
-
         private static List<string> Save(Form form, string field, string value)
         {
             Ui.Field<TextBox>(form, field).Text = value;
@@ -129,12 +115,11 @@ namespace PatrolTests
             var seen = new List<string>();
             try
             {
-                OnCompanyDialog(form =>
+                Ui.Modal<FrmCorporateInfo>(() => Ui.Call(main, "mnuCompanyInfo_Click", null, EventArgs.Empty), form =>
                 {
                     Ui.Field<TextBox>(form, "txt_Phone").Text = "010-12345678";
                     seen.AddRange(Save(form, "txt_CorPorName", "Acme Security"));
                 });
-                Ui.Call(main, "mnuCompanyInfo_Click", null, EventArgs.Empty);
                 Assert.Empty(seen);
                 string shown = Ui.Field<DevComponents.DotNetBar.LabelItem>(main, "labItCny").Text;
                 Assert.EndsWith("Acme Security", shown);
@@ -155,7 +140,7 @@ namespace PatrolTests
             var seen = new List<string>();
             try
             {
-                OnCompanyDialog(form =>
+                Ui.Modal<FrmCorporateInfo>(() => Ui.Call(main, "mnuCompanyInfo_Click", null, EventArgs.Empty), form =>
                 {
                     Ui.Field<TextBox>(form, "txt_CorPorName").Text = "Acme";
                     seen.AddRange(Save(form, "txt_USname", "安保公司"));
@@ -168,7 +153,6 @@ namespace PatrolTests
                     seen.AddRange(Save(form, "txt_WEB", "acme"));
                     Ui.Call(form, "btnExit_Click", null, EventArgs.Empty);
                 });
-                Ui.Call(main, "mnuCompanyInfo_Click", null, EventArgs.Empty);
                 Assert.DoesNotContain("Acme", Ui.Field<DevComponents.DotNetBar.LabelItem>(main, "labItCny").Text);
             }
             finally { main.Dispose(); }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
@@ -45,37 +44,6 @@ namespace PatrolTests
             main.Close();
         }
 
-        /// <summary>
-        /// Runs open, which shows a T with ShowDialog, and hands the dialog to use while it is up (closing it
-        /// after if use left it open). Any other window that opens instead is closed and fails the test.
-        /// </summary>
-        private static void Modal<T>(Action open, Action<T> use) where T : Form
-        {
-            var known = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            ExceptionDispatchInfo failed = null;
-            bool shown = false;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => !known.Contains(x) && x.Visible && x.Modal);
-                if (f == null) return;
-                timer.Stop();
-                if (f is T)
-                {
-                    shown = true;
-                    try { use((T)f); }
-                    catch (Exception e) { failed = ExceptionDispatchInfo.Capture(e); }
-                }
-                else failed = ExceptionDispatchInfo.Capture(new Exception(f.Text + " opened instead of " + typeof(T).Name));
-                if (!f.IsDisposed) f.Close();
-            };
-            timer.Start();
-            try { open(); }
-            finally { timer.Dispose(); }
-            if (failed != null) failed.Throw();
-            Assert.True(shown, typeof(T).Name + " did not open");
-        }
-
         private static List<string> Names(Form dialog, string grid)
         {
             return Ui.Field<SuperGridControl>(dialog, grid).PrimaryGrid.Rows.Cast<GridRow>().Select(r => Convert.ToString(r.Cells[2].Value)).ToList();
@@ -97,7 +65,7 @@ namespace PatrolTests
         [Fact]
         public void ChangingThePasswordRefusesBadOnesAndTheNewOneLogsIn()
         {
-            Modal<FrmChangePWD>(() => Screens.Click(main, "mnuChangePWD_Click"), d =>
+            Ui.Modal<FrmChangePWD>(() => Screens.Click(main, "mnuChangePWD_Click"), d =>
             {
                 Func<string, string, List<string>> save = (pwd, confirm) =>
                 {
@@ -128,7 +96,7 @@ namespace PatrolTests
             Screens.Click(Screens.Open<FrmTaskManage>(main, "mnuPatrolTask_Click"), "tsbtnAdd_Click");
             var editor = Screens.Current<FrmAddOrEditTask>(main);
             Ui.Field<TextBoxX>(editor, "txt_Name").Text = "Nights";
-            Action<Action<FrmSelectGroup>> groups = use => Modal(() => Screens.Click(editor, "btnAddTaskGroup_Click"), use);
+            Action<Action<FrmSelectGroup>> groups = use => Ui.Modal(() => Screens.Click(editor, "btnAddTaskGroup_Click"), use);
             groups(d =>
             {
                 Assert.Equal(new[] { "Night", "Day", "Weekend" }, Names(d, "dgvwAllGroup"));
@@ -168,14 +136,14 @@ namespace PatrolTests
         {
             int bob = AddOperator(editor =>
             {
-                Modal<FrmSelectLine>(() => Screens.Click(editor, "btnAddLine_Click"), d =>
+                Ui.Modal<FrmSelectLine>(() => Screens.Click(editor, "btnAddLine_Click"), d =>
                 {
                     Assert.Equal(new[] { "A", "B" }, Names(d, "dgvwAllLine"));
                     Pick(d, "dgvwAllLine", "B");
                     Screens.Click(d, "btnSave_Click");
                 });
                 // The route picked is no longer offered.
-                Modal<FrmSelectLine>(() => Screens.Click(editor, "btnAddLine_Click"), d => Assert.Equal(new[] { "A" }, Names(d, "dgvwAllLine")));
+                Ui.Modal<FrmSelectLine>(() => Screens.Click(editor, "btnAddLine_Click"), d => Assert.Equal(new[] { "A" }, Names(d, "dgvwAllLine")));
             });
             Assert.Equal(new[] { 2 }, Ids("select LinkID from OperatorLink where OperatorID = " + bob));
             FormMain mine = Screens.Main(bob);
@@ -187,7 +155,7 @@ namespace PatrolTests
         [Fact]
         public void AnOperatorGivenAPlanSeesOnlyThatPlanAndAPickTakenBackIsNotSaved()
         {
-            int bob = AddOperator(editor => Modal<FrmSelectTask>(() => Screens.Click(editor, "btnAddTask_Click"), d =>
+            int bob = AddOperator(editor => Ui.Modal<FrmSelectTask>(() => Screens.Click(editor, "btnAddTask_Click"), d =>
             {
                 Pick(d, "dgvwAllTask", "Rounds", "Patrol");
                 foreach (GridRow row in Ui.Field<SuperGridControl>(d, "dgvwSelectTask").PrimaryGrid.Rows)
@@ -210,9 +178,9 @@ namespace PatrolTests
             Screens.Select(Ui.Field<SuperGridControl>(routes, "dgvwLineList"), 1, 2);
             Screens.Click(routes, "tsbtnEdit_Click");
             var editor = Screens.Current<FrmAddOrEditLine>(main);
-            Modal<FrmAddOrEditLinePoint>(() => Screens.Click(editor, "btnAddPoint_Click"), stop =>
+            Ui.Modal<FrmAddOrEditLinePoint>(() => Screens.Click(editor, "btnAddPoint_Click"), stop =>
             {
-                Modal<FrmSelectPoint>(() => Screens.Click(stop, "btnSelectPoint_Click"), d =>
+                Ui.Modal<FrmSelectPoint>(() => Screens.Click(stop, "btnSelectPoint_Click"), d =>
                 {
                     // Route B passes Yard already: only the other points are offered.
                     Assert.Equal(new[] { "Gate", "Hall" }, Names(d, "dgvwPoint"));
@@ -223,7 +191,7 @@ namespace PatrolTests
                 });
                 Assert.Equal("Hall", Ui.Field<Control>(stop, "txt_PointName").Text);
                 // The point picked is no longer offered.
-                Modal<FrmSelectPoint>(() => Screens.Click(stop, "btnSelectPoint_Click"), d => Assert.Equal(new[] { "Gate" }, Names(d, "dgvwPoint")));
+                Ui.Modal<FrmSelectPoint>(() => Screens.Click(stop, "btnSelectPoint_Click"), d => Assert.Equal(new[] { "Gate" }, Names(d, "dgvwPoint")));
                 Screens.Click(stop, "btnSave_Click");
             });
             Ui.Answering(DialogResult.OK, () => Screens.Click(editor, "tsbtnSave_Click"));

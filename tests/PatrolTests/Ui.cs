@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
 
 namespace PatrolTests
 {
@@ -55,6 +58,37 @@ namespace PatrolTests
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
             return seen;
+        }
+
+        /// <summary>
+        /// Runs open, which shows a T with ShowDialog, and hands the dialog to use while it is up (closing it
+        /// after if use left it open). Any other window that opens instead is closed and fails the test.
+        /// </summary>
+        public static void Modal<T>(Action open, Action<T> use) where T : Form
+        {
+            var known = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            ExceptionDispatchInfo failed = null;
+            bool shown = false;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => !known.Contains(x) && x.Visible && x.Modal);
+                if (f == null) return;
+                timer.Stop();
+                if (f is T)
+                {
+                    shown = true;
+                    try { use((T)f); }
+                    catch (Exception e) { failed = ExceptionDispatchInfo.Capture(e); }
+                }
+                else failed = ExceptionDispatchInfo.Capture(new Exception(f.Text + " opened instead of " + typeof(T).Name));
+                if (!f.IsDisposed) f.Close();
+            };
+            timer.Start();
+            try { open(); }
+            finally { timer.Dispose(); }
+            if (failed != null) failed.Throw();
+            Assert.True(shown, typeof(T).Name + " did not open");
         }
 
         private static IEnumerable<Form> EnumerateForms()
