@@ -29,9 +29,11 @@ namespace PatrolManageSystem
             // Every form's Load calls ClsFont.IniControlsFont, which needs the font name first.
             ClsFont.IniFontName();
             InitializeComponent();
+            closeTimer.Tick += closeInnermost;
         }
 
         private ClassGroup.Operator _operator;
+        private Timer closeTimer = new Timer();
         private List<Operators> operatorList = new List<Operators>();
         private FrmConfigDB frmConfigDB;
         private bool dbReady;
@@ -286,17 +288,18 @@ namespace PatrolManageSystem
 
         /// <summary>
         /// Application.Exit (after a database is created, or on logout) is turned into closing
-        /// the open windows one by one, innermost first, each time the program goes idle, so
-        /// every dialog loop it was called from ends as a dialog does. Mono's Exit disposes the
-        /// windows under those loops and posts a single quit message, so the process never ended.
+        /// the open windows one by one, innermost first, at each tick of a timer, so every dialog
+        /// loop it was called from ends as a dialog does. Mono's Exit disposes the windows under
+        /// those loops and posts a single quit message, so the process never ended. A timer keeps
+        /// ticking with no window left to send a message, where Application.Idle does not.
         /// </summary>
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Application.Idle -= closeInnermost;
+            closeTimer.Stop();
             if (e.CloseReason == CloseReason.ApplicationExitCall)
             {
                 e.Cancel = true;
-                Application.Idle += closeInnermost;
+                closeTimer.Start();
             }
         }
 

@@ -44,10 +44,11 @@ namespace PatrolTests
                     Ui.Field<Control>(f, "txt_dbPath").Text = mSql.DataDir;
                     Ui.Call(f, "btnCreateDB_Click", null, EventArgs.Empty);
                 }
-            }, () => login.Show());
+            }, () => Application.Run(login));
 
             Assert.Contains("The database was created. Please restart the program.", seen);
-            // Application.Exit in DataBaseOperate.ExecuteCommand closed every window, the login form last.
+            // After the last OK nothing more is sent: Application.Exit in DataBaseOperate.ExecuteCommand
+            // closed every window, the login form last, which ended Application.Run as in program.cs.
             Assert.True(login.IsDisposed);
             Assert.Empty(Application.OpenForms.Cast<Form>().Where(f => !f.IsDisposed));
             Assert.Contains("<dbName>FirstRun</dbName>", File.ReadAllText(Form1.configFile));
@@ -116,7 +117,7 @@ namespace PatrolTests
         /// <summary>
         /// Runs the action while each modal window that opens is handed to the user's step, and each
         /// message box is answered Yes/OK (its text recorded). A step may open further dialogs: a new
-        /// timer drives those while it runs.
+        /// timer drives those while it runs. Each timer stops once its window's step is done.
         /// </summary>
         private static void Driving(List<string> seen, Action<Form> step, Action action)
         {
@@ -145,7 +146,7 @@ namespace PatrolTests
                 }
                 Timer inner = Driver(seen, done, step);
                 try { step(f); }
-                finally { inner.Stop(); inner.Dispose(); }
+                finally { inner.Stop(); inner.Dispose(); timer.Stop(); }
             };
             timer.Start();
             return timer;
