@@ -129,12 +129,16 @@ namespace PatrolTests
         [Fact]
         public void GuardsAreImportedFromCsvAndRepeatsAreSkipped()
         {
-            File.WriteAllLines(csv, new[] { Header,
+            // As a user fills in the shipped template: each value under the column its header names.
+            string[] template = File.ReadAllLines(Path.Combine(Application.StartupPath, "Model", "PersonModel.csv"))[0].Split(',');
+            string[] named = { "Job number", "Name", "Sex", "Position", "ID type", "Nation", "Department", "ID number", "Birthplace", "Phone", "Address", "Contract number", "Notes", "Card number" };
+            Converter<string, string> under = values => string.Join(",", Array.ConvertAll(template, c => values.Split(',')[Array.IndexOf(named, c)]));
+            File.WriteAllLines(csv, Array.ConvertAll(new[] { string.Join(",", named),
                 "4,Dave,Male,Default post,ID card,Han,Gate,[],,[],,,,5004",
                 "5,Eve,,No such post,ID card,Han,Nowhere,[],,[],,,,5005",
                 "3,Again,Male,Default post,ID card,Han,Gate,[],,[],,,,5009",
                 "2,Twice,Male,Default post,ID card,Han,Gate,[],,[],,,,5010",
-                "6,Copy,Male,Default post,ID card,Han,Gate,[],,[],,,,5003" });
+                "6,Copy,Male,Default post,ID card,Han,Gate,[],,[],,,,5003" }, under));
             var repeats = new List<PatrolPersonnel>();
             var person = Person(repeats);
             bool ok = false;

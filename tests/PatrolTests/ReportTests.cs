@@ -190,6 +190,8 @@ namespace PatrolTests
             var form = OpenReport();
             try
             {
+                // Four days of the plan: a report of two pages.
+                Ui.Field<DateTimeInput>(form, "dttInputEnd").Value = PatrolPlan.Day.AddDays(3).AddHours(12);
                 Query(form);
                 var grid = Ui.Field<SuperGridControl>(form, "dgvwReport");
                 var record = Ui.Field<PatrolRecord>(form, "record");
@@ -208,11 +210,16 @@ namespace PatrolTests
                 using (var g = System.Drawing.Graphics.FromImage(page))
                 {
                     var doc = Ui.Field<System.Drawing.Printing.PrintDocument>(form, "printDocument1");
+                    // The page range, as the preview button sets it.
+                    doc.PrinterSettings.FromPage = 1;
+                    doc.PrinterSettings.ToPage = record.PageCount;
                     record.startPrint(doc, new System.Drawing.Printing.PrintEventArgs(), grid);
                     var e = new System.Drawing.Printing.PrintPageEventArgs(g, new System.Drawing.Rectangle(50, 60, 727, 1029), new System.Drawing.Rectangle(0, 0, 827, 1169), doc.DefaultPageSettings);
                     int pages = 0;
                     do { record.printReport(grid, e); pages++; } while (e.HasMorePages && pages < 10);
                     Assert.Equal(record.PageCount, pages);
+                    // The footer of the first page, formatted as printReport formats it from Language.xml.
+                    Assert.Equal("Page 1 of 2", string.Format(Ui.Field<string>(record, "pagetext"), 1, pages));
                 }
             }
             finally { form.Dispose(); }

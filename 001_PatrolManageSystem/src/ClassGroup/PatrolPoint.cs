@@ -745,18 +745,18 @@ namespace PatrolManageSystem.ClassGroup
                         {
                             isRepeat = true;
                             #region 打开CSV模板
-                            if (File.Exists(Application.StartupPath + "\\Model" + "\\PersonModel.csv"))
+                            if (File.Exists(Application.StartupPath + "\\Model" + "\\PointModel.csv"))
                             {
                                 try
                                 {
-                                    System.Diagnostics.Process.Start(Application.StartupPath + "\\Model" + "\\PersonModel.csv");
+                                    System.Diagnostics.Process.Start(Application.StartupPath + "\\Model" + "\\PointModel.csv");
                                 }
                                 catch (Exception ex)
                                 {
                                     if (ex.GetType() == typeof(Win32Exception))
                                     {
                                         MessageBox.Show(mXMLLanguage.GetValue("OpenCsvErr"), notes, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                                        openCsvByDefaule(Application.StartupPath + "\\Model" + "\\PersonModel.csv");
+                                        openCsvByDefaule(Application.StartupPath + "\\Model" + "\\PointModel.csv");
                                     }
                                 }
 
