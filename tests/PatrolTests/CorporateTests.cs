@@ -97,21 +97,11 @@ namespace PatrolTests
             return Ui.Answering(DialogResult.OK, () => Ui.Call(form, "btnSave_Click", null, EventArgs.Empty));
         }
 
-        private static FormMain Main()
-        {
-            var main = new FormMain(new Operator(PatrolDatabase.ConnectStr()).getOperatorList("OperatorID = 1")[0]);
-            main.closeThisFrm += delegate { };
-            main.addOperatorEvent += delegate { };
-            main.Show();
-            Application.DoEvents();
-            return main;
-        }
-
         [Fact]
         public void CompanyInfoIsSavedAndShownInTheStatusBar()
         {
             File.Delete(companyFile);
-            FormMain main = Main();
+            FormMain main = Screens.Main(1);
             var seen = new List<string>();
             try
             {
@@ -127,7 +117,7 @@ namespace PatrolTests
             }
             finally { main.Dispose(); }
             // The next start shows it too.
-            main = Main();
+            main = Screens.Main(1);
             try { Assert.EndsWith("Acme Security", Ui.Field<DevComponents.DotNetBar.LabelItem>(main, "labItCny").Text); }
             finally { main.Dispose(); }
         }
@@ -136,7 +126,7 @@ namespace PatrolTests
         public void CompanyFieldChecksRefuseMalformedValues()
         {
             File.Delete(companyFile);
-            FormMain main = Main();
+            FormMain main = Screens.Main(1);
             var seen = new List<string>();
             try
             {

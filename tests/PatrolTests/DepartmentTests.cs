@@ -33,12 +33,7 @@ namespace PatrolTests
                 "insert into OperatorGroup values (1, 1)",
                 "insert into PatrolTake (WayID, TaskName, PersonWay, TaskRemark) values (3, 'P', 0, '')",
                 "insert into Task_Person values (2, 1)", "insert into TaskGroup values (1, 1)");
-            var main = new FormMain(new Operator(PatrolDatabase.ConnectStr()).getOperatorList("OperatorID = 1")[0]);
-            main.closeThisFrm += delegate { };
-            main.addOperatorEvent += delegate { };
-            main.Show();
-            Application.DoEvents();
-            return main;
+            return Screens.Main(1);
         }
 
         public static string Cell(string sql)

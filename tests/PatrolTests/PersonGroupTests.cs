@@ -132,7 +132,11 @@ namespace PatrolTests
             // As a user fills in the shipped template: each value under the column its header names.
             string[] template = File.ReadAllLines(Path.Combine(Application.StartupPath, "Model", "PersonModel.csv"))[0].Split(',');
             string[] named = { "Job number", "Name", "Sex", "Position", "ID type", "Nation", "Department", "ID number", "Birthplace", "Phone", "Address", "Contract number", "Notes", "Card number" };
-            Converter<string, string> under = values => string.Join(",", Array.ConvertAll(template, c => values.Split(',')[Array.IndexOf(named, c)]));
+            Converter<string, string> under = row =>
+            {
+                string[] values = row.Split(',');
+                return string.Join(",", Array.ConvertAll(template, c => values[Array.IndexOf(named, c)]));
+            };
             File.WriteAllLines(csv, Array.ConvertAll(new[] { string.Join(",", named),
                 "4,Dave,Male,Default post,ID card,Han,Gate,[],,[],,,,5004",
                 "5,Eve,,No such post,ID card,Han,Nowhere,[],,[],,,,5005",
