@@ -484,7 +484,7 @@ namespace PatrolManageSystem.ClassGroup
         public List<OperatorLink> reMoveOperatorLineList(List<OperatorLink> _sourceList, List<Int32> _itemList, List<OperatorLink> _tarList)
         {
             List<OperatorLink> retList = new List<OperatorLink>();
-            if (_itemList.Count == 0 || _tarList.Count == 0 || _sourceList.Count == 0)
+            if (_itemList.Count == 0 || _sourceList.Count == 0)
             { return retList; }
             for (int i = 0; i < _sourceList.Count; i++)
             {
@@ -1031,7 +1031,7 @@ namespace PatrolManageSystem.ClassGroup
         public List<OperatorTask> reMoveOperatorTaskList(List<OperatorTask> _sourceList, List<Int32> _itemList, List<OperatorTask> _tarList)
         {
             List<OperatorTask> retList = new List<OperatorTask>();
-            if (_itemList.Count == 0 || _tarList.Count == 0 || _sourceList.Count == 0)
+            if (_itemList.Count == 0 || _sourceList.Count == 0)
             {
                 return retList;
             }
