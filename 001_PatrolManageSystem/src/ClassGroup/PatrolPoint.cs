@@ -242,8 +242,8 @@ namespace PatrolManageSystem.ClassGroup
         private List<string> GetSheetName(string P_str_Excel)
         {
             List<string> sheetNameList = new List<string>();
-            // Every running process named EXCEL is killed first, including ones the user opened,
-            // before the workbook file is opened.
+            // Running processes named EXCEL that have no main window are killed first, before the
+            // workbook file is opened.
             CloseProcess("EXCEL");
             String strConn;
 
@@ -322,8 +322,8 @@ namespace PatrolManageSystem.ClassGroup
 
                         PatrolDevicePoint patroDevicelPoint = insertToSql(dr);
 
-                        // insertToSql never returns null. A failed row comes back as a new empty
-                        // model, so it is still added to the completed list.
+                        // insertToSql returns null for a failed row, so it is not added to the
+                        // completed list.
                         if (patroDevicelPoint != null)
                         {
                             patroDevicelPointList.Add(patroDevicelPoint);
@@ -364,7 +364,7 @@ namespace PatrolManageSystem.ClassGroup
             {
                 MessageBox.Show(dr[0].ToString() + " 添加失败！，请检查是否已经存在该巡更点！", "提示",
                                                         MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return new PatrolDevicePoint();
+                return null;
             }
         }
 
@@ -673,9 +673,8 @@ namespace PatrolManageSystem.ClassGroup
                                 case 0:
                                     _newRow[j + 1] = ary[j];
                                     // A name already in the database marks the line as a
-                                    // duplicate. The matched entry is removed so that a later line
-                                    // with the same name is only matched if another existing point
-                                    // also has it.
+                                    // duplicate. The lookup lists are left as they are, so that
+                                    // point's name and card number still count for later lines.
                                     index = idNameList.IndexOf(ary[j]);
                                     if (index == -1)
                                     {
@@ -684,16 +683,6 @@ namespace PatrolManageSystem.ClassGroup
                                         continue;
                                     }
                                     isFind = true;
-                                    //移除列表中已经添加进数据库的信息
-                                    try
-                                    {
-                                        idNameList.RemoveAt(index);
-                                        _existsPointList.RemoveAt(index);
-                                    }
-                                    catch (Exception ex)
-                                    {
-                                        continue;
-                                    }
                                     break;
                                 case 1:
                                     try
@@ -706,8 +695,6 @@ namespace PatrolManageSystem.ClassGroup
                                             continue;
                                         }
                                         isFind = true;
-                                        idSnList.RemoveAt(index);
-                                        _existsPointList.RemoveAt(index);
                                     }
                                     catch (Exception ex)
                                     {
@@ -790,6 +777,7 @@ namespace PatrolManageSystem.ClassGroup
         {
             bool isFormatError = false;
             bool success = false;
+            bool isFind = false;
             int sn = 0;
             int index = 0;
 
@@ -839,21 +827,13 @@ namespace PatrolManageSystem.ClassGroup
                                     // The name goes to table column 1 because column 0 holds the
                                     // ID.
                                     _newRow[j + 1] = ary[j];
+                                    isFind = false;
                                     index = idNameList.IndexOf(ary[j]);
                                     if (index == -1)
                                     {
                                         continue;
                                     }
-                                    //移除列表中已经添加进数据库的信息
-                                    try
-                                    {
-                                        idNameList.RemoveAt(index);
-                                        _existsPointList.RemoveAt(index);
-                                    }
-                                    catch (Exception ex)
-                                    {
-                                        continue;
-                                    }
+                                    isFind = true;
                                     break;
                                 case 1:
                                     try
@@ -865,8 +845,7 @@ namespace PatrolManageSystem.ClassGroup
                                         {
                                             continue;
                                         }
-                                        idSnList.RemoveAt(index);
-                                        _existsPointList.RemoveAt(index);
+                                        isFind = true;
                                     }
                                     catch (Exception ex)
                                     {
@@ -878,9 +857,16 @@ namespace PatrolManageSystem.ClassGroup
                                     break;
                             }
                         }
-                        // The row is added even when a name or serial match was found above; a
-                        // match only takes that entry out of the lookup lists.
-                        tempTable.Rows.Add(_newRow);
+                        // The row is added only when no name or serial match was found above;
+                        // matching rows are collected as duplicates.
+                        if (isFind == false)
+                        {
+                            tempTable.Rows.Add(_newRow);
+                        }
+                        else
+                        {
+                            _incompleteList.Add(DataRowToModel(_newRow));
+                        }
                         
                     }
                     catch (Exception e)
@@ -953,12 +939,16 @@ namespace PatrolManageSystem.ClassGroup
         /// <param name="P_str_Process"></param>
         private void CloseProcess(string P_str_Process)
         {
-            // Kills every process with this name, not only ones started by this class. The short
-            // sleep gives the processes time to exit and release file locks.
+            // Kills processes with this name that have no main window, so instances the user is
+            // working in are left alone. The short sleep gives the processes time to exit and
+            // release file locks.
             Process[] isExist = Process.GetProcessesByName(P_str_Process);
             foreach (Process P_pro_Close in isExist)
             {
-                P_pro_Close.Kill();
+                if (P_pro_Close.MainWindowHandle == IntPtr.Zero)
+                {
+                    P_pro_Close.Kill();
+                }
             }
             System.Threading.Thread.Sleep(10);
         }
@@ -1170,8 +1160,7 @@ namespace PatrolManageSystem.ClassGroup
         /// <param name="_tempList"></param>
         public void getIDList(System.Collections.Generic.List<int> idList, System.Collections.Generic.List<PatrolDevicePoint> _tempList)
         {
-            // Builds a list of distinct IDs from _tempList.
-            idList = new System.Collections.Generic.List<int>();
+            // Adds the IDs of _tempList that idList does not hold yet.
             for (int i = 0; i < _tempList.Count; i++)
             {
                 if (idList.IndexOf(_tempList[i].PatroldevicePointID) == -1)
