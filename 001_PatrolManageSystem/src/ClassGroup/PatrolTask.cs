@@ -1449,10 +1449,12 @@ namespace PatrolManageSystem.ClassGroup
                         e.GridRow.IsSelected = Convert.ToBoolean(row.Cells[0].Value);
                         if (Convert.ToBoolean(row.Cells[0].Value))
                         {
-                            // If there are no subscribers, or a cell from 2 to 4 is null, this
-                            // throws and the catch skips it silently, so the tick has already
-                            // flipped but nothing is raised.
-                            rowClickEvent.Invoke(Convert.ToInt32(row.Cells[1].Value), row.Cells[2].Value.ToString(), row.Cells[3].Value.ToString(), row.Cells[4].Value.ToString());
+                            // The event is raised only when there are subscribers. A null cell
+                            // from 2 to 4 is passed as an empty string.
+                            if (rowClickEvent != null)
+                            {
+                                rowClickEvent.Invoke(Convert.ToInt32(row.Cells[1].Value), Convert.ToString(row.Cells[2].Value), Convert.ToString(row.Cells[3].Value), Convert.ToString(row.Cells[4].Value));
+                            }
                         }
                     }
                     catch
