@@ -75,12 +75,12 @@ namespace PatrolManageSystem.ClassGroup
         {
             bool bResult = true;
 
-            // Keeps only comma-separated entries that parse as integers before they go into the
-            // SQL "in" clause; for example " 3, x,5" becomes "3,5". Null input becomes empty and
-            // returns false.
+            // Keeps only comma-separated entries that parse as integers, other than the default
+            // position 1, before they go into the SQL "in" clause; for example " 3, x,5" becomes
+            // "3,5". Null input becomes empty and returns false.
             string safeIDlist = string.Join(",", (_postIDlist ?? string.Empty).Split(',')
                 .Select(s => s.Trim())
-                .Where(s => { int id; return int.TryParse(s, out id); })
+                .Where(s => { int id; return int.TryParse(s, out id) && id != 1; })
                 .ToArray());
             if (safeIDlist.Length == 0)
                 return false;
