@@ -134,6 +134,7 @@ namespace DataTool.BLL
     {
         private readonly Table<Model.OriginalRecord> dal = DataAccess.Create<Model.OriginalRecord>();
         public int Add(Model.OriginalRecord model) => dal.AddIdentity(model);
+        public bool Update(Model.OriginalRecord model) => dal.Update(model);
         public bool Delete(int RecordID) => dal.Delete(RecordID);
         public bool Delete(string strWhere) => dal.DeleteWhere(strWhere);
         public List<Model.OriginalRecord> GetModelList(string strWhere) => dal.GetModelList(strWhere);

@@ -1251,7 +1251,6 @@ namespace PatrolManageSystem.ClassGroup
 
         public void updateRecord(List<PatrolPersonnel> _perList, DateTime _startTime, DateTime _endTime)
         {
-            DataBaseOperate dbo = new DataBaseOperate(configFile);
             PatrolRecord recordBll = new PatrolRecord(this.xml_operate.getConnectStr());
             DataTool.BLL.OriginalRecord rBll = new DataTool.BLL.OriginalRecord();
             List<OriginalRecord> rs = new List<OriginalRecord>();//从原始数据表中获得所有数据
@@ -1279,37 +1278,16 @@ namespace PatrolManageSystem.ClassGroup
                 _startTime = _startTime.AddMinutes(5);
             }
 
-            DataTable dt = dbo.GetDataTable("select top 1 * from OriginalRecord");
             for (int i = 0; i < rs.Count; i++)
             {
                 try
                 {
-                    DataRow dr = dt.NewRow();
-                    for (int j = 0; j < 4; j++)
-                    {
-                        switch (j)
-                        {
-                            case 0:
-                                dr[j + 1] = rs[i].JobNum;
-                                break;
-                            case 1:
-                                dr[j + 1] = rs[i].patrolDateTime;
-                                break;
-                            case 2:
-                                dr[j + 1] = rs[i].DeviceStatus;
-                                break;
-                            case 3:
-                                dr[j + 1] = rs[i].SerialNumber;
-                                break;
-                        }
-                    }
-                    dt.Rows.Add(dr);
+                    rBll.Update(rs[i]);
                 }
                 catch (Exception)
                 {
                 }
             }
-            dbo.bulkCopyData("OriginalRecord", dt);
         }
         #endregion
         #endregion
