@@ -8,7 +8,7 @@ namespace PatrolManageSystem.ClassGroup
     /// </summary>
     class RecordData
     {
-        private List<byte> recordList;
+        private List<byte> recordList = new List<byte>();
         public List<byte> RecordList
         {
             get
