@@ -4,13 +4,14 @@ using System.Windows.Forms;
 namespace PatrolManageSystem.ClassGroup
 {
     /// <summary>
-    /// SerialPortTool overrides disposal and the finalizer with empty bodies, so the base port
-    /// cleanup does not run through them.
+    /// SerialPortTool overrides disposal and the finalizer; disposal forwards to the base port
+    /// cleanup.
     /// </summary>
     class SerialPortTool:SerialPort
     {
         protected override void Dispose(bool disposing)
         {
+            base.Dispose(disposing);
         }
 
         ~SerialPortTool()
