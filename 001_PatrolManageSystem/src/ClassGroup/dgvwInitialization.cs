@@ -345,7 +345,10 @@ namespace PatrolManageSystem.ClassGroup
         /// <param name="chbox"></param>
         public void isAllSelect(SuperGridControl dgvw, CheckBoxX chbox)
         {           
-            dgvw.PrimaryGrid.SelectAll();
+            if (chbox.Checked)
+                dgvw.PrimaryGrid.SelectAll();
+            else
+                dgvw.PrimaryGrid.ClearAll();
         }
 
         public void CancelSelectAll(SuperGridControl dgvw)
@@ -405,14 +408,14 @@ namespace PatrolManageSystem.ClassGroup
         }
 
         /// <summary>
-        /// Left-clicking a header flips the bool of every visible cell in that column. Each cell is
+        /// Left-clicking a header from column 2 on flips the bool of every visible cell in that column. Each cell is
         /// inverted on its own, so a mixed column stays mixed rather than becoming uniform. A null
         /// or non-bool value throws on the cast.
         /// </summary>
         public void permColumnClick(object sender, GridColumnHeaderClickEventArgs e)
         {
             SuperGridControl dgvw = (SuperGridControl)sender;
-            if (e.MouseEventArgs.Button != MouseButtons.Left)
+            if (e.MouseEventArgs.Button != MouseButtons.Left || e.GridColumn.ColumnIndex < 2)
             {
                 return;
             }
@@ -515,9 +518,9 @@ namespace PatrolManageSystem.ClassGroup
                         catch
                         { }
                     }
-                    // There is no null check here, unlike dgvw_KeyUp. If no handler is subscribed
-                    // to rowClickEvent, every click throws.
-                    rowClickEvent(selectID);
+                    // As in dgvw_KeyUp, the event is raised only when a handler is subscribed.
+                    if (rowClickEvent != null)
+                        rowClickEvent(selectID);
                 }
             }
         }
@@ -700,7 +703,7 @@ namespace PatrolManageSystem.ClassGroup
                 {
                     for (int i = 0; i < sec.Count; i++)
                     {
-                        if (((GridRow)sec[i]).Cells[_colIndex].Value == _checkValue)
+                        if (object.Equals(((GridRow)sec[i]).Cells[_colIndex].Value, _checkValue))
                         {
                             result = true;
                             break;
@@ -1509,7 +1512,11 @@ namespace PatrolManageSystem.ClassGroup
                     catch (Exception)
                     {
                         rewrite = true;
-                        CreateNode(xmlDoc, xnl, dgvw.PrimaryGrid.Columns[i].Name, dgvw.PrimaryGrid.Columns[i].Width.ToString());
+                        XmlNode xn = xnl.SelectSingleNode(dgvw.PrimaryGrid.Columns[i].Name);
+                        if (xn != null)
+                            xn.InnerText = dgvw.PrimaryGrid.Columns[i].Width.ToString();
+                        else
+                            CreateNode(xmlDoc, xnl, dgvw.PrimaryGrid.Columns[i].Name, dgvw.PrimaryGrid.Columns[i].Width.ToString());
                     }
                 }
             }
@@ -1522,15 +1529,14 @@ namespace PatrolManageSystem.ClassGroup
                 try
                 {
                     xmlDoc.Save(_fileName);
+                    // The second pass finds every column, so rewrite stays false and the recursion
+                    // ends. The call is made only after a successful save.
+                    getNodes(dgvw, _fileName);
                 }
                 catch (Exception e)
                 {
                     Console.WriteLine(e.Message);
                 }
-                // The second pass finds every column, so rewrite stays false and the recursion
-                // ends. That only holds if the save succeeded; a save that keeps failing repeats
-                // this call.
-                getNodes(dgvw, _fileName);
             }
         }
         #endregion
