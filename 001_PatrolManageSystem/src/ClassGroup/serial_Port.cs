@@ -139,6 +139,8 @@ namespace PatrolManageSystem.ClassGroup
 
         private string recordResult = "";
 
+        private static Random markRandom = new Random();
+
         /// <summary>
         /// 串口服务构造函数
         /// </summary>
@@ -212,8 +214,6 @@ namespace PatrolManageSystem.ClassGroup
             // as two separate strings.
             byte[] recBuff = new byte[sPort.BytesToRead];
             sPort.Read(recBuff, 0, recBuff.Length);
-            // Anything that arrives between the read and this discard is lost.
-            sPort.DiscardInBuffer();
 
             for (int i = 0; i < recBuff.Length; i++)
             {
@@ -237,8 +237,9 @@ namespace PatrolManageSystem.ClassGroup
         }
 
         /// <summary>
-        /// open() scans every port, sends the SN query, waits up to about 4 s for a reply and
-        /// reports progress; it returns true if the last probed port answered.
+        /// open() scans the ports, sends the SN query, waits up to about 4 s for a reply and
+        /// reports progress; it stops at the first port that answers, leaves it open and returns
+        /// true.
         /// </summary>
         public bool open()
         {
@@ -278,27 +279,28 @@ namespace PatrolManageSystem.ClassGroup
                             , notes, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
-                    // A port that answered is still closed, and the 2 s sleep gives the device
-                    // time to release it before another open.
+                    // A port that answered is closed, and after a 2 s sleep that gives the device
+                    // time to release it, it is opened again for the commands that follow.
                     if (deviceSN.Trim() != "")
                     {
                         updatepro(true, sPortNames[i], 3);
                         sPort.Close();
                         System.Threading.Thread.Sleep(2000);
+                        sPort.Open();
                     }
+                }
 
-                    //搜索到所有的设备
-                    if (i == sPortNames.Length - 1)
+                //搜索到所有的设备
+                if (i == sPortNames.Length - 1)
+                {
+                    // Blocks until a reply has arrived on the open port; with no open port it
+                    // does not wait.
+                    while (!isDone && sPort.IsOpen)
                     {
-                        // Blocks until any reply has arrived; if no port ever answers, this loop
-                        // does not end.
-                        while (!isDone)
-                        {
-                            Thread.Sleep(2000);
-                        }
-                        // completeEvent is also raised without a null check.
-                        completeEvent();
+                        Thread.Sleep(2000);
                     }
+                    // completeEvent is also raised without a null check.
+                    completeEvent();
                 }
             }
 
@@ -607,7 +609,7 @@ namespace PatrolManageSystem.ClassGroup
         public string getMarkStr(string[] _cmdArr)
         {
             byteCount = 0;
-            Random r = new Random();
+            Random r = markRandom;
             // The range is 128 to 65532, formatted as four hex digits, e.g. 300 gives "012C".
             markStr = r.Next(128, 65533).ToString("X4");
             if (markStr.IndexOf("7E") != -1 || markStr.IndexOf("7F") != -1) //不允许出现 7E 或者 7F
@@ -657,7 +659,7 @@ namespace PatrolManageSystem.ClassGroup
         public string getMarkStr()
         {
             byteCount = 0;
-            Random r = new Random();
+            Random r = markRandom;
             markStr = r.Next(128, 65533).ToString("X4");
             //不允许出现 7E 或者 7F
             if (markStr.IndexOf("7E") != -1 || markStr.IndexOf("7F") != -1)
@@ -668,12 +670,13 @@ namespace PatrolManageSystem.ClassGroup
         }
 
         /// <summary>
-        /// getChecksum adds to the field sum without resetting it, so the result depends on what
-        /// earlier calls left in sum.
+        /// getChecksum resets the field sum and adds the bytes between the start byte and the
+        /// checksum slot.
         /// </summary>
         public string getChecksum(string[] comStr)
         {
             string temp = "";
+            sum = 0;
             byte[] comBox = new byte[comStr.Length];
 
             for (int j = 0; j < comBox.Length; j++)
@@ -782,9 +785,8 @@ namespace PatrolManageSystem.ClassGroup
                         {
                             sPort.PortName = sPortNames[_i];
                             sPort.Open();
+                            result = true;
                         }
-
-                        result = true;
                     }
                     catch (Exception ex)
                     {
@@ -792,7 +794,7 @@ namespace PatrolManageSystem.ClassGroup
                             , notes, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         if (j < sPortNames.Length - 1)
                         {
-                            open(j + 1);
+                            result = open(j + 1);
                         }
                     }
                 }
