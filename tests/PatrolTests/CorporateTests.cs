@@ -137,9 +137,9 @@ namespace PatrolTests
                     Ui.Field<TextBox>(form, "txt_USname").Text = "Acme Security Ltd.";
                     seen.AddRange(Save(form, "txt_Phone", "12345"));
                     Ui.Field<TextBox>(form, "txt_Phone").Text = "(010)12345678";
-                    // The fax is checked as a mobile number.
-                    seen.AddRange(Save(form, "txt_Fax", "010-12345678"));
-                    Ui.Field<TextBox>(form, "txt_Fax").Text = "+8613812345678";
+                    // The fax is checked as a phone number.
+                    seen.AddRange(Save(form, "txt_Fax", "12345"));
+                    Ui.Field<TextBox>(form, "txt_Fax").Text = "010-12345678";
                     seen.AddRange(Save(form, "txt_WEB", "acme"));
                     Ui.Call(form, "btnExit_Click", null, EventArgs.Empty);
                 });

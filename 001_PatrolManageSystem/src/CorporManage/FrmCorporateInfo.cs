@@ -147,9 +147,8 @@ namespace PatrolManageSystem.CorporManage
                 return;
             }
 
-            // The fax number is checked with IsHandset, not IsPhone, so fax and phone values may
-            // pass under different rules.
-            if (txt_Fax.Text.Trim() != "" && (!unTool.IsHandset(txt_Fax.Text)))
+            // The fax number is checked with IsPhone, the same rule as the phone number.
+            if (txt_Fax.Text.Trim() != "" && (!unTool.IsPhone(txt_Fax.Text)))
             {
                 MessageBox.Show(mXMLLanguage.GetValue("FaxFormatErr"), notes, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
