@@ -562,19 +562,18 @@ namespace DLLFullPrint
         }
         /// <summary>
         /// rowcount comes from the grid passed in here, while the columns come from the grid given
-        /// to the constructor. The matched paper size is stored in a local PageSettings that is
-        /// never assigned to the document.
+        /// to the constructor. The matched paper size is applied to the document's default page
+        /// settings.
         /// </summary>
         public void print(SuperGridControl dgvw)
         {
             rowcount = 0;
             string papename = this.Page_Size(PageSheet);
-            PageSettings ps = new PageSettings();
             foreach (PaperSize size in printdocument.PrinterSettings.PaperSizes)
             {
                 if (papename == size.PaperName)
                 {
-                    ps.PaperSize = size;
+                    printdocument.DefaultPageSettings.PaperSize = size;
                 }
             }
             rowcount = dgvw.PrimaryGrid.Rows.Count;
