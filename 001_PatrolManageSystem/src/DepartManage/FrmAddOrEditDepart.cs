@@ -349,11 +349,12 @@ namespace PatrolManageSystem.DepartManage
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, this.notes, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                // The form closes whether the save succeeded, returned false or threw, so the user
-                // sees no error for a failed save.
+                // The form closes whether the save succeeded, returned false or threw; a thrown
+                // error is shown to the user first.
                 this.Close();
 
             }
