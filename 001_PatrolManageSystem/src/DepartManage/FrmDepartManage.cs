@@ -374,12 +374,13 @@ namespace PatrolManageSystem.DepartManage
                 departList.Remove(del[k]);
             }  
 
-            dgvwIni.delMatchRow(dgvwDepart, list);
+            dgvwIni.delMatchRow(dgvwDepart, selectID);
             this.dgvwIni.delAllRow(dgvwPatrolPerson);
 
             // Tag "3" gives 3, which tells the main form that department data changed.
             frmain.editTiger(Convert.ToInt32(this.Tag));
-            MessageBox.Show(mXMLLanguage.GetValue("DelSucc"), notes, MessageBoxButtons.OK, MessageBoxIcon.Information);  //“删除成功!”
+            if (selectID.Count == list.Count)
+                MessageBox.Show(mXMLLanguage.GetValue("DelSucc"), notes, MessageBoxButtons.OK, MessageBoxIcon.Information);  //“删除成功!”
             this.dgvwIni.CancelSelectAll(this.dgvwDepart);
 
         }
