@@ -55,6 +55,7 @@ namespace PatrolManageSystem
         string pern = string.Empty;
         string pointn = string.Empty;
         DateTime oldTime;
+        DateTime oldStartTime;
         string notes = "提示";
 
         TOOL.XMLOperate mXMLLanguage;
@@ -87,6 +88,8 @@ namespace PatrolManageSystem
             // The default range is the last month up to now. It is set before the limits below, so
             // it must already fall inside them.
             dttInputStart.Value = dttInputEnd.Value.AddMonths(-1);
+            oldTime = dttInputEnd.Value;
+            oldStartTime = dttInputStart.Value;
             DateTime dt;
             // The same 2000-01-01 to 2099-12-31 range is set on both pickers and on their
             // calendars, matching the designer values.
@@ -410,8 +413,11 @@ namespace PatrolManageSystem
                 // switch.
                 loadOriginalRecord(dgvwOrGinRd, oRgrList);
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                dgvwIni.delAllRow(dgvwOrGinRd);
+                MessageBox.Show(ex.Message, notes, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>
@@ -608,7 +614,7 @@ namespace PatrolManageSystem
         /// </summary>
         private void dttInputStart_Click(object sender, EventArgs e)
         {
-            oldTime = dttInputStart.Value;
+            oldStartTime = dttInputStart.Value;
         }
 
         private void dttInputEnd_Click(object sender, EventArgs e)
@@ -626,9 +632,13 @@ namespace PatrolManageSystem
             if (ts.Days < 0)
             {
                 MessageBox.Show(mXMLLanguage.GetValue("StartDateErr"), notes, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // This restores the value captured on the last Click. If the picker was never
-                // clicked, oldTime holds its default DateTime.
+                // This restores the last accepted value of this picker, or the value captured on
+                // its last Click.
                 dttInputEnd.Value = oldTime;
+            }
+            else
+            {
+                oldTime = dttInputEnd.Value;
             }
         }
 
@@ -639,7 +649,11 @@ namespace PatrolManageSystem
             if (ts.Days < 0)
             {
                 MessageBox.Show(mXMLLanguage.GetValue("StartDateErr"), notes, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                dttInputStart.Value = oldTime;
+                dttInputStart.Value = oldStartTime;
+            }
+            else
+            {
+                oldStartTime = dttInputStart.Value;
             }
         }
 
