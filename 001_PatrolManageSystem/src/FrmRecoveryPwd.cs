@@ -130,17 +130,24 @@ namespace PatrolManageSystem
                 return;
             }
 
+            string oldPwd = currOperator.Pwd;
             try
             {
 
                 // Pwd is set before updateOperator so the stored record carries the new password.
                 currOperator.Pwd = this.txt_NewPWD.Text;
-                _operator.updateOperator(currOperator);
+                if (!_operator.updateOperator(currOperator))
+                {
+                    // updateOperator has shown its error; the operator keeps the stored password
+                    // and the form stays open.
+                    currOperator.Pwd = oldPwd;
+                    return;
+                }
                 MessageBox.Show(mXMLLanguage.GetValue("PwdEditSucc"), notes, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 changeEvent();
             }
             catch { }
-            // The form closes whether or not the update succeeded.
+            // The form closes after a saved password.
             this.Close();
         }
         #endregion
