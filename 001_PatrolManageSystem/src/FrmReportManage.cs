@@ -956,7 +956,9 @@ namespace PatrolManageSystem
                 this.printDocument1.PrinterSettings = this.printDialog1.PrinterSettings;
                 // Each copy is a separate Print call. CurrentRow and CurrPage are reset each time
                 // so that every copy starts at the first row and page 1.
-                for (int i = 0; i < printDocument1.PrinterSettings.Copies; ++i)
+                short copies = this.printDocument1.PrinterSettings.Copies;
+                this.printDocument1.PrinterSettings.Copies = 1;
+                for (int i = 0; i < copies; ++i)
                 {
                     record.CurrentRow = 0;
                     record.CurrPage = 1;
@@ -1102,8 +1104,9 @@ namespace PatrolManageSystem
             queryRt.setTaskName(dgvwReport, _taskData.Task.TaskName);
             day = 0;
             // This works out how many calendar days to walk from the start value. Same date:
-            // TotalDays is under 1, so one day. Otherwise the whole-day difference gets 2 added.
-            // Example: start 1 Oct 10:00, end 3 Oct 09:00 gives TotalDays 1.96, cast to 1, plus 2,
+            // TotalDays is under 1, so one day. Otherwise the difference between the dates, times
+            // dropped, gets 1 added.
+            // Example: start 1 Oct 10:00, end 3 Oct 09:00 gives 2 days between the dates, plus 1,
             // so 3 days (1, 2 and 3 Oct).
             if (dttInputEnd.Value.Year == dttInputStart.Value.Year)
             {
@@ -1115,17 +1118,17 @@ namespace PatrolManageSystem
                     }
                     else
                     {
-                        day = (int)dttInputEnd.Value.Subtract(dttInputStart.Value).TotalDays + 2;
+                        day = dttInputEnd.Value.Date.Subtract(dttInputStart.Value.Date).Days + 1;
                     }
                 }
                 else
                 {
-                    day = (int)dttInputEnd.Value.Subtract(dttInputStart.Value).TotalDays + 2;
+                    day = dttInputEnd.Value.Date.Subtract(dttInputStart.Value.Date).Days + 1;
                 }
             }
             else
             {
-                day = (int)dttInputEnd.Value.Subtract(dttInputStart.Value).TotalDays + 2;
+                day = dttInputEnd.Value.Date.Subtract(dttInputStart.Value.Date).Days + 1;
             }
             for (int p = 0; p < queryLpDataList.Count; p++)
             {
@@ -1205,9 +1208,9 @@ namespace PatrolManageSystem
                 {
                     for (int p = 0; p < selectPersonList.Count; p++)
                     {
-                        // The person is matched by Name against the combo text. Only the first
-                        // match is taken.
-                        if (cmboxPerson.Text == selectPersonList[p].Name)
+                        // The person is matched by Name, or by Name with the job number appended,
+                        // against the combo text. Only the first match is taken.
+                        if (cmboxPerson.Text == selectPersonList[p].Name || cmboxPerson.Text == selectPersonList[p].Name + jobNum + selectPersonList[p].JobNum)
                         {
                             queryPersonList.Add(selectPersonList[p]);
                             break;

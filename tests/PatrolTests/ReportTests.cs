@@ -150,6 +150,11 @@ namespace PatrolTests
                 Query(form);
                 Assert.Equal(new[] { "P1004 Normal", "P1005 Missed" }, Statuses(form));
                 Assert.Equal("0/0/1", Counts(form));
+
+                // Up to late on the next day: that day is the only one added.
+                Ui.Field<DateTimeInput>(form, "dttInputEnd").Value = PatrolPlan.Day.AddDays(1).AddHours(23);
+                Query(form);
+                Assert.Equal(new[] { "P1004 Normal", "P1005 Missed", "P1004 Missed", "P1005 Missed" }, Statuses(form));
             }
             finally { form.Dispose(); }
         }
