@@ -196,6 +196,16 @@ namespace PatrolTests
             });
             Ui.Answering(DialogResult.OK, () => Screens.Click(editor, "tsbtnSave_Click"));
             Assert.Equal(1, Screens.Count("select * from LinkPoint where LinkID = 2 and PatroldevicePointID = 2 and PointPatrolNum = 2"));
+            // Taking the first of three points off route A saves the other two as the first and second.
+            PatrolDatabase.Sql("insert into LinkPoint values (1, 3, 3, 5, 3, 8, '')");
+            Screens.Select(Ui.Field<SuperGridControl>(routes, "dgvwLineList"), 1, 1);
+            Screens.Click(routes, "tsbtnEdit_Click");
+            editor = Screens.Current<FrmAddOrEditLine>(main);
+            Screens.Select(Ui.Field<SuperGridControl>(editor, "dgvwLinePoint"), 2, "Gate");
+            Screens.Click(editor, "btnDelPoint_Click");
+            Ui.Answering(DialogResult.OK, () => Screens.Click(editor, "tsbtnSave_Click"));
+            Assert.Equal(2, Screens.Count("select * from LinkPoint where LinkID = 1"));
+            Assert.Equal(2, Screens.Count("select * from LinkPoint where LinkID = 1 and PointPatrolNum = PatroldevicePointID - 1"));
         }
     }
 }

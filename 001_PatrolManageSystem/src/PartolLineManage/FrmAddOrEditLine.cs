@@ -482,6 +482,11 @@ namespace PatrolManageSystem.PartolLineManage
                     }
                     MessageBox.Show(txtName.Text + "\n" + mXMLLanguage.GetValue("AddSucc"), notes);
                 }
+                else
+                {
+                    MessageBox.Show(txtName.Text + "\n" + mXMLLanguage.GetValue("AddFail"), notes);
+                    return;
+                }
             }
             else
             {
@@ -538,6 +543,7 @@ namespace PatrolManageSystem.PartolLineManage
                 else
                 {
                     MessageBox.Show(txtName.Text + "\n" + mXMLLanguage.GetValue("EditFail"), notes);
+                    return;
                 }
             }
 
@@ -1034,6 +1040,7 @@ namespace PatrolManageSystem.PartolLineManage
         bool sortLinePoint()
         {
             List<int> tempList1 = new List<int>();
+            Dictionary<int, int> oldPatrolNumMap = new Dictionary<int, int>();
             List<int> delList = new List<int>();
             try
             {
@@ -1066,6 +1073,7 @@ namespace PatrolManageSystem.PartolLineManage
                 // A stored point whose number changes is then moved into editLinePointList, so the
                 // new order reaches the database.
                 tempList1.Add(selectLinePointList[i].PointPatrolNum.Value);
+                oldPatrolNumMap[selectLinePointList[i].PatroldevicePointID] = selectLinePointList[i].PointPatrolNum.Value;
                 if (delList.IndexOf(selectLinePointList[i].PatroldevicePointID) == -1)
                 {
                     delList.Add(selectLinePointList[i].PatroldevicePointID);
@@ -1126,7 +1134,8 @@ namespace PatrolManageSystem.PartolLineManage
                 {
                     if (selectLinePointList[j].PatroldevicePointID == tempList[i].PatroldevicePointID)
                     {
-                        if (tempList1.IndexOf(tempList[i].PointPatrolNum.Value) == -1)
+                        int oldPatrolNum;
+                        if (!oldPatrolNumMap.TryGetValue(tempList[i].PatroldevicePointID, out oldPatrolNum) || oldPatrolNum != tempList[i].PointPatrolNum.Value)
                         {
                             delList.Clear();
                             for (int k = 0; k < editLinePointList.Count; k++)
