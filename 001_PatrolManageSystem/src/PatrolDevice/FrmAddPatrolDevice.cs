@@ -369,7 +369,7 @@ namespace PatrolManageSystem.PatrolDevice
                 this.saveToDb();
                 this.btnSave.Enabled = true;
             }));
-            this.saved = false;
+            this.saved = true;
             // A positive count means readers are still waiting, so the next one's config is read.
             // At zero the form closes, and isColse lets getDeviceNum finish.
             if (_dCount > 0)
@@ -473,6 +473,7 @@ namespace PatrolManageSystem.PatrolDevice
         /// </summary>
         private void reMoveDic(int index)
         {
+            bool removed = false;
             foreach (KeyValuePair<string, byte> item in this.sPort.DeviceDicList)
             {
                 if (this.snList.IndexOf(item.Value) != -1)
@@ -481,13 +482,14 @@ namespace PatrolManageSystem.PatrolDevice
                     this.snList.Remove(item.Value);
                     index++;
                     this.exists = true;
+                    removed = true;
                     break;
                 }
                 index++;
             }
-            // index counts the entries visited. Recursion stops when nothing was visited or index
-            // has passed the remaining count.
-            if ((index > 0) && (index <= this.sPort.DeviceDicList.Count))
+            // index counts the entries visited. Recursion continues only after a removal, and
+            // stops once a full scan removes nothing.
+            if (removed)
             {
                 this.reMoveDic(index);
             }
@@ -591,6 +593,7 @@ namespace PatrolManageSystem.PatrolDevice
             {
                 this.chkBoxIniDevice.Checked = false;
             }
+            this.saved = false;
             this.sPort.setDeviceConfig(this.chkBoxIniDevice.Checked, pHtime, lHtime, this.deviceTime, sWay);
             while (!this.saved)
             {
@@ -646,8 +649,9 @@ namespace PatrolManageSystem.PatrolDevice
                             this.refreshdelegate(this.OperationType, newDeviceID, this.txt_Name.Text, this.intIn_SN.Value, factoryDate, this.txt_Version.Text, powerHoldTime, lightHoldTime, ((ListControl)this.cmbox_RecordStorage).SelectedIndex != 0);
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message, this.notes, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
                 else
@@ -959,10 +963,8 @@ namespace PatrolManageSystem.PatrolDevice
             {
                 this.cmbox_LightHoldTime.Items.Add(i);
             }
-            // A light index below _index is kept. A higher one is lowered to _index, which is the
-            // last item and means power minus one. An index equal to _index gets no assignment
-            // after Clear.
-            if (selectedIndex < _index)
+            // A light index up to _index is kept. A higher one is lowered to _index.
+            if (selectedIndex <= _index)
             {
                 ((ListControl)this.cmbox_LightHoldTime).SelectedIndex = selectedIndex;
             }
