@@ -108,7 +108,7 @@ namespace PatrolManageSystem.PatrolDevice
         {
             // The window is hidden before Close is marshalled. Invoke blocks this thread until the
             // UI thread has closed the form.
-            this.Hide();    //隐藏窗体
+            Invoke(new MethodInvoker(this.Hide));    //隐藏窗体
             Invoke(closeFrm);//关闭窗体
         }
         /// <summary>
@@ -126,13 +126,13 @@ namespace PatrolManageSystem.PatrolDevice
             // cannot throw.
             if (_recResult.Substring(4, 4) == "0101")
             {
-                // Convert.ToByte parses the two characters as decimal, not hex, so "12" gives 12.
-                // Letters such as "1A" throw a FormatException, and this runs on the thread that
+                // Convert.ToByte parses the two characters as hex, so "1A" gives 26; deviceSN keeps
+                // the two hex digits for use in later commands. This runs on the thread that
                 // raised the event.
-                deviceSN = (Convert.ToByte(_recResult.Substring(2, 2))).ToString();
+                deviceSN = (Convert.ToByte(_recResult.Substring(2, 2), 16)).ToString("X2");
                 // sn is written by the receive callback and read later by updateProVal on the UI
                 // thread. It holds whichever reply came last.
-                sn = Convert.ToByte(_recResult.Substring(2, 2)) ;
+                sn = Convert.ToByte(_recResult.Substring(2, 2), 16) ;
             }
         }
         /// <summary>
@@ -164,7 +164,7 @@ namespace PatrolManageSystem.PatrolDevice
                 // A reader whose number is already in the caller's list is not reported again, and
                 // neither is a number already in serialList, so Dictionary.Add never sees a
                 // duplicate key here.
-                if (snList.IndexOf(sn) == -1)
+                if (snList.IndexOf(sn) == -1 && !serialList.ContainsKey(sn))
                 {
                     serialList.Add(sn, _serialName);
                     count += 1;
