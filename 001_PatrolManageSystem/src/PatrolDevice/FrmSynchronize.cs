@@ -289,11 +289,11 @@ namespace PatrolManageSystem.PatrolDevice
             {
                 devicePersonList.AddRange(mPerList);
             }
-            this.Invoke((MethodInvoker)(() =>
+            this.BeginInvoke((MethodInvoker)(() =>
             {
                 lab_Status.Text = mUploadOver;
+                contrastList();
             }));
-            contrastList();
         }
 
         //删除完成事件
