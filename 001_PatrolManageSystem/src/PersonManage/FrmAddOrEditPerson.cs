@@ -857,13 +857,15 @@ namespace PatrolManageSystem.PersonManage
             PatrolPersonnel _mPerson = new PatrolPersonnel();
             bool isAddOrEdit = false;
             try {
-                // ref personID receives the new key on Add. Exceptions are swallowed and treated
-                // as a failed save, in which case no refresh is sent.
+                // ref personID receives the new key on Add. An exception is reported to the user
+                // and the form stays open with the entered data.
                 isAddOrEdit = patrolPerson.addOrEditPerson(OperationType, ref personID, intIn_JobNum.Value, txt_PersonName.Text,
                     cmbox_sex.Text, position, department, idType, nation, txt_IDNum.Text, txt_Birthplace.Text,
                     txt_Phone.Text, txt_Address.Text, txt_ContractNo.Text, txt_Remark.Text, cardID, image, _mPerson);
             }
-            catch {
+            catch (Exception ex) {
+                MessageBox.Show(this, ex.Message, notes, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             if (isAddOrEdit)
             {
