@@ -115,7 +115,7 @@ namespace PatrolManageSystem.PersonManage
         {
             if (_isMax)
             {
-                proBarPoint.Maximum = _count;
+                proBarPoint.Invoke((MethodInvoker)delegate { proBarPoint.Maximum = _count; });
             }
             else
             {
