@@ -156,9 +156,9 @@ namespace PatrolManageSystem.PtrolPoint
             {
                 // The cache is cleared before the read; if the read throws, pointList stays empty
                 // until the next load.
-                pointList.Clear();
                 if ((bool)isStart)
                 {
+                    pointList.Clear();
                     pointList = point.getPointList(string.Empty);
                 }
                 // Controls must only be touched on the thread that created them, so the grid
@@ -505,9 +505,9 @@ namespace PatrolManageSystem.PtrolPoint
             done = false;
             loadThread = new Thread(new ParameterizedThreadStart(loadList));
             loadThread.Start(true);
-            // Busy-waits on the UI thread until loadList sets done. Because loadList calls Invoke
-            // back onto this thread, the Invoke has to run during the wait for done to become
-            // true; if the load throws, done is never set and the loop does not end.
+            // Busy-waits on the import thread that raised this event until loadList sets done;
+            // loadList's Invoke runs on the UI thread meanwhile. If the load throws, done is never
+            // set and the loop does not end.
             while (!done)
             {
                 Thread.Sleep(50);
