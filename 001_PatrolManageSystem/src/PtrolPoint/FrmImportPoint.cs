@@ -133,12 +133,12 @@ namespace PatrolManageSystem.PtrolPoint
         {
             if (isMax)
             {
-                proBarPoint.Maximum = count;
+                proBarPoint.Invoke(new MethodInvoker(delegate { proBarPoint.Maximum = count; }));
             }
             else
             {
                 // Progress updates arrive off the UI thread and are marshalled through the
-                // delegate; the isMax branch above sets Maximum directly without marshalling.
+                // delegate; the isMax branch above marshals the Maximum update as well.
                 proBarPoint.Invoke(this.updateProvl, new object[] { this.proBarPoint, count });
             }
         }
