@@ -137,6 +137,7 @@ namespace PatrolManageSystem.Report
 			this.buttonX1 = new DevComponents.DotNetBar.ButtonX();
 			this.printPreviewDialog1 = new System.Windows.Forms.PrintPreviewDialog();
 			this.printDocument1 = new System.Drawing.Printing.PrintDocument();
+			this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
 			base.SuspendLayout();
 			this.buttonX1.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 			this.buttonX1.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
