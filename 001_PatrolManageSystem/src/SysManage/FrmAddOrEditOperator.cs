@@ -1522,8 +1522,10 @@ namespace PatrolManageSystem.SysManage
                 {
                     this.operatorID = this._operator.addOperator(this.txt_Name.Text.Trim(), this.txt_pwd.Text, this.cmBoxQuestion.Text, this.txt_Answer.Text);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, notes, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
                 }
                 if (this.operatorID > 0)
                 {
@@ -1572,8 +1574,10 @@ namespace PatrolManageSystem.SysManage
                     }
 
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, notes, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
                 }
             }
             this.Close();
