@@ -84,8 +84,8 @@ namespace PatrolManageSystem.SysManage
 
             // dbCount from dbExists drives each branch: 0 means create the database, run the
             // script and save settings; 1 means only save settings. Any other value touches
-            // neither the database nor the configuration, yet the closing success message still
-            // shows.
+            // neither the database nor the configuration, and the closing message then reports
+            // failure.
             if (Form1.dbType == DBtype.MsSQL)
             {
                 //1 不管什么验证方式都要先手动创建数据库 ，所以使用master数据库
@@ -190,7 +190,10 @@ namespace PatrolManageSystem.SysManage
 
             }
             //库创建成功 或已存在
-            MessageBox.Show(createdDB, notes);
+            if (dbCount == 1 || (dbCount == 0 && labStatus.Text == createdDB))
+                MessageBox.Show(createdDB, notes);
+            else
+                MessageBox.Show(createFail, notes);
             labStatus.Visible = false;
         }
 
