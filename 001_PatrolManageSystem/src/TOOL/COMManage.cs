@@ -361,7 +361,10 @@ namespace TOOL
                             lock (mSendList)
                             {
                                 mSending = false;
-                                mSendList.RemoveAt(0);
+                                if (mSendList.Count > 0)
+                                {
+                                    mSendList.RemoveAt(0);
+                                }
                                 mSendCMD = null;
                                 mSendCount = 0;
                             }
@@ -403,10 +406,13 @@ namespace TOOL
                 }
                 catch { }
                 #endregion
-                // A copy of the timed-out command takes its place at the head of the queue so it
-                // is sent again; the first argument is 0 here.
+                // A copy of the timed-out command, with its handlers, takes its place at the head
+                // of the queue so it is sent again; the first argument is 0 here.
                 DataPackage oNextSend = new DataPackage((byte)0, this.mSendCMD.CmdType, this.mSendCMD.Cmd, this.mSendCMD.DataLength, this.mSendCMD.DataList);
                 oNextSend.CmdIndex = this.mSendCMD.CmdIndex;
+                oNextSend.CommandComplete = this.mSendCMD.CommandComplete;
+                oNextSend.Timeout = this.mSendCMD.Timeout;
+                oNextSend.Send = this.mSendCMD.Send;
                 //Mutilthread protection...
                 lock (mSendList)
                 {
