@@ -9,6 +9,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Reflection.Emit;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 using DevComponents.DotNetBar.SuperGrid;
@@ -1516,7 +1517,7 @@ LOG ON
                         sqlCmd.Connection = sqlcnn;
                         sqlCmd.CommandText = @"
 exec master..xp_cmdshell @netUse
-backup database mivilix2000 to disk=@fileName with init
+backup database [" + dbName.Replace("]", "]]") + @"] to disk=@fileName with init
 ";
                         sqlCmd.Parameters.AddWithValue("@netUse", string.Format(@"net use {0} {1} /user:{2}", QuoteCmdArg(Path.GetDirectoryName(_fileName)), QuoteCmdArg(_pwd), QuoteCmdArg(_mServer + @"\" + _usr)));
                         sqlCmd.Parameters.AddWithValue("@fileName", _fileName);
@@ -1872,7 +1873,13 @@ go
 --修改一下
 EXEC P_KillConnections '{0}'
 ", dbName.Replace("'", "''"));
-            sqlCmd.ExecuteNonQuery();
+            foreach (string batch in Regex.Split(sqlCmd.CommandText, @"^\s*go\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
+            {
+                if (batch.Trim().Length == 0)
+                    continue;
+                sqlCmd.CommandText = batch;
+                sqlCmd.ExecuteNonQuery();
+            }
             sqlCmd.Dispose();
         }
 
