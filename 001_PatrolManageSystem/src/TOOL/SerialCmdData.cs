@@ -32,6 +32,8 @@ namespace TOOL
         private readonly byte flagCode   = 0X7E;
         //设备号
         private byte deviceNum      = 0;
+        //产生mark用的随机数
+        private readonly Random markRandom = new Random();
 
         /// <summary>
         /// All lists are created here and never replaced, so the properties never return null.
@@ -169,8 +171,8 @@ namespace TOOL
             {
                 if (dataList[i] == 127)
                 {
-                    // A 7F in the last two positions has no pair checked here and adds nothing.
-                    if (i + 1 < dataList.Count - 1)
+                    // A 7F in the last position has no pair and adds nothing.
+                    if (i + 1 < dataList.Count)
                     {
                         if (dataList[i + 1] == 01)
                         {
@@ -185,7 +187,7 @@ namespace TOOL
                 else if (dataList[i] == 01 || dataList[i] == 02)
                 {
                     //判断 前后
-                    if ((i - 1) > 0)
+                    if ((i - 1) >= 0)
                     {
                         if (dataList[i - 1] != 127 )
                         {
@@ -232,9 +234,8 @@ namespace TOOL
         private void getMark()
         {
 
-            // A new Random seeded from the clock is made on every call. Calls made close together
-            // can give the same mark, which adds more repeat calls.
-            Random random = new Random();
+            // One Random per object is reused on every call, so repeat calls give new marks.
+            Random random = markRandom;
             // The result is in the range 0x0080 to 0xFFFE. firstMrak is the high byte and
             // secondMark is the low byte.
             resultMark = random.Next(0x0080, 0xffff);
