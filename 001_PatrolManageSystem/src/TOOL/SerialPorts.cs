@@ -1467,7 +1467,17 @@ namespace TOOL
                 }
             }
             else if (recordType == 0x02 && currentTime == 0)
-                currentNum = sysRecordStartNum + 1;
+            {
+                if (!isOneRecord)
+                    currentNum = sysRecordStartNum + 1;
+                else if (isLastRecord)
+                {
+                    currentNum = sysRecordEndNum;
+                    isOneRecord = isLastRecord = false;
+                }
+                else
+                    isOneRecord = false;
+            }
 
             // Values above 1048575, as well as 0 and negative values, leave the four bytes
             // unchanged from the previous call.
@@ -1854,9 +1864,9 @@ namespace TOOL
                     byteList.Add(nameBytes[i]);
                 }
             }
-            else if (nameBytes.Length == 10)
+            else
             {
-                for (int i = 0; i < nameBytes.Length; i++)
+                for (int i = 0; i < 10; i++)
                 {
                     byteList.Add(nameBytes[i]);
                 }
@@ -2007,21 +2017,21 @@ namespace TOOL
         private List<byte> getEndNum(int _endNum)
         {
             List<byte> endNumList = new List<byte>();
-            if (currentNum >= 1 && currentNum <= 255)
+            if (_endNum >= 1 && _endNum <= 255)
             {
                 endNumList.Add((byte)0x00);
                 endNumList.Add((byte)0x00);
                 endNumList.Add((byte)0x00);
                 endNumList.Add((byte)_endNum);
             }
-            else if (currentNum > 255 && currentNum <= 65535)
+            else if (_endNum > 255 && _endNum <= 65535)
             {
                 endNumList.Add((byte)0x00);
                 endNumList.Add((byte)0x00);
                 endNumList.Add((byte)(_endNum / 256));
                 endNumList.Add((byte)(_endNum % 256));
             }
-            else if (currentNum > 65535 && currentNum <= 1048575)
+            else if (_endNum > 65535 && _endNum <= 1048575)
             {
                 endNumList.Add((byte)0x00);
                 endNumList.Add((byte)(_endNum / 65536));
@@ -2395,6 +2405,7 @@ namespace TOOL
                 return;
             currentTime = 0;
             currentDealWithIndex = 0;
+            isGetDataThreadStop = isCheckNoReturnThreadStop = isDealWithThreadStop = false;
             try
             {
                 receiveDataList.Clear();
