@@ -1962,6 +1962,7 @@ namespace TOOL
             for (int i = 0; i < _personList.Count; i++)
             {
                 getMark();
+                dataLength = 0;
                 serialCmdData = new SerialCmdData();
                 serialCmdData.Classification = 3;
                 serialCmdData.Cmd = 5;
@@ -1969,7 +1970,7 @@ namespace TOOL
                 dataLength += 5;
                 serialCmdData.DataLength = (byte)16;
                 serialCmdData.DataList.Add((byte)1);
-                dataLength = 16;
+                dataLength += 16;
                 serialCmdData.DataList.Add((byte)(_personList[i].JobNum / 256));
                 serialCmdData.DataList.Add((byte)(_personList[i].JobNum % 256));
 
@@ -1997,8 +1998,7 @@ namespace TOOL
             byte[] byteArr = Encoding.GetEncoding(Encoding.Default.BodyName).GetBytes(_s);
             List<byte> _byteList = new List<byte>();
             // Names shorter than 10 bytes are left-padded with zeros, for example a 4-byte name
-            // gets 6 leading zeros. A name longer than 10 bytes gives an empty array, which
-            // shortens the 15-byte slot.
+            // gets 6 leading zeros. A name longer than 10 bytes is cut to its first 10 bytes.
             if (byteArr.Length < 10)
             {
                 for (int i = 0; i < 10 - byteArr.Length; i++)
@@ -2010,9 +2010,9 @@ namespace TOOL
                     _byteList.Add(byteArr[i]);
                 }
             }
-            else if (byteArr.Length == 10)
+            else if (byteArr.Length >= 10)
             {
-                for (int i = 0; i < byteArr.Length; i++)
+                for (int i = 0; i < 10; i++)
                 {
                     _byteList.Add(byteArr[i]);
                 }
@@ -2258,9 +2258,11 @@ namespace TOOL
 
             if (_serialCmdData.DataList.Count > 0)
             {
-                for (int i = 0; i < _serialCmdData.DataList.Count; i++)
+                List<byte> sumList = new List<byte>(_serialCmdData.DataList);
+                trans7F(sumList);
+                for (int i = 0; i < sumList.Count; i++)
                 {
-                    totalCheckSum += _serialCmdData.DataList[i];
+                    totalCheckSum += sumList[i];
                 }
             }
 
@@ -3471,16 +3473,14 @@ namespace TOOL
 
                                     // Sequence numbers must run on one by one from previousNum. A
                                     // gap puts the expected number in errRecordNum to be fetched
-                                    // again by getOneRecord, and the record that was actually
-                                    // received is dropped.
+                                    // again by getOneRecord, and counting resumes from the record
+                                    // that was actually received.
                                     if (previousNum != patrolRecordData.RecordNum)
                                     {
                                         errRecordNum.Add(previousNum);
+                                        previousNum = patrolRecordData.RecordNum;
                                     }
-                                    else
-                                    {
-                                        patrolRecorDataList.Add(patrolRecordData);
-                                    }
+                                    patrolRecorDataList.Add(patrolRecordData);
                                 }
                                 previousNum++;
                             }
@@ -3505,11 +3505,9 @@ namespace TOOL
                                     if (previousNum != sysRecordData.RecordNum)
                                     {
                                         errRecordNum.Add(previousNum);
+                                        previousNum = sysRecordData.RecordNum;
                                     }
-                                    else
-                                    {
-                                        sysRecordDataList.Add(sysRecordData);
-                                    }
+                                    sysRecordDataList.Add(sysRecordData);
                                 }
                                 previousNum++;
                             }
@@ -4033,10 +4031,9 @@ namespace TOOL
                                     SerialResultData _serialResultData = new SerialResultData();
                                     try
                                     {
-                                        // The result keeps a reference to receiveDataList, and the
-                                        // Clear below empties that same list. The parser thread
-                                        // therefore depends on the reference that was stored.
-                                        _serialResultData.ByteDataList = receiveDataList;
+                                        // The result keeps its own copy of receiveDataList, so the
+                                        // Clear below does not touch the data the parser thread reads.
+                                        _serialResultData.ByteDataList = new List<byte>(receiveDataList);
                                         _serialResultData.DeviceNum = serialCmdDataDataList[currentTime].DeviceNum;
                                         _serialResultData.DeviceNumList = serialCmdDataDataList[currentTime].DeviceNumList;
                                         _serialResultData.MarkList = serialCmdDataDataList[currentTime].MarkList;
