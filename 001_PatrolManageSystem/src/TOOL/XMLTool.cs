@@ -136,11 +136,10 @@ namespace TOOL
             {
                 createXML(_rootNodeName);
             }
-            // This lookup runs before Load, so it reflects the document as it was before this
-            // call. On a fresh XMLTool with an existing file, it is null.
+            xmlDoc.Load(fileName);
+            // This lookup runs after Load, so it reflects the document as stored in the file.
             XmlNode nodeOfProductRoot = xmlDoc.SelectSingleNode(_rootNodeName);
 
-            xmlDoc.Load(fileName);
             XmlNode nodeOfProduct = nodeOfProductRoot;
             //查询节点
 
@@ -153,14 +152,18 @@ namespace TOOL
                 }
             }
 
-            // A parent name that is not a top-level node is handled by first adding the element
-            // under the last top-level node, which is the root. The value is then replaced by a
-            // second call.
+            // A parent name that is not a top-level node is handled by first adding the element,
+            // if missing, under the last top-level node, which is the root. The value is then
+            // replaced by a second call.
             if (nodeOfProduct.Name != _parentNodeName)
             {
-                CreateNode(_rootNodeName, xmlDoc.LastChild.Name, _currentNodeName, "");
-                saveXmlFile();
-                ReplaceValue(_rootNodeName, _parentNodeName, _currentNodeName, _nodeValue);
+                if (xmlDoc.LastChild.SelectSingleNode(_currentNodeName) == null)
+                {
+                    CreateNode(_rootNodeName, xmlDoc.LastChild.Name, _currentNodeName, "");
+                    saveXmlFile();
+                }
+                ReplaceValue(_rootNodeName, xmlDoc.LastChild.Name, _currentNodeName, _nodeValue);
+                return;
             }
 
             try
@@ -241,20 +244,19 @@ namespace TOOL
         /// </summary>
         private void saveXmlFile(XmlDocument _xmlDoc, string _fileName)
         {
-            // Save errors are ignored. A failed save leaves only the in-memory change, which the
-            // next Load discards.
+            // Save errors are passed on to the caller.
             try
             {
                 _xmlDoc.Save(_fileName);
             }
             catch (Exception )
             {
-                
+                throw;
             }
         }
 
         /// <summary>
-        /// This saves to the fixed file path. Any save error is ignored.
+        /// This saves to the fixed file path. Any save error is passed on to the caller.
         /// </summary>
         private void saveXmlFile()
         {
@@ -264,7 +266,7 @@ namespace TOOL
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
         # endregion
