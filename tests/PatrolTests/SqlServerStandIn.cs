@@ -15,7 +15,7 @@ namespace PatrolTests
         readonly Process process;
 
         public string User { get; } = "sa";
-        public string Password { get; } = "Patrol123";
+        public string Password { get; } = "Patrol&123";
         public string DataDir { get; }
 
         public SqlServerStandIn()

@@ -214,11 +214,12 @@ namespace PatrolManageSystem.TOOL
             // stops existing files from matching.
             if (xmlDoc.SelectNodes("configs/" + dbType).Count > 0)
             {//“configs/"+dbType”返回根节点下dbType名的节点数，当大于0，表示节点已存在
-                // Each changed field is saved at once. A missing child node throws into the empty
-                // catch below. Fields checked earlier then stay saved and later ones are skipped.
+                // Each changed field is saved at once. A missing child node is first added empty,
+                // so every field is compared and saved.
                 try
                 {
                     XmlNode childNode = root.SelectSingleNode(dbType.ToString());//当前节点
+                    foreach (string name in new string[] { "authWay", "dbPath", "server", "dbName", "user", "password" }) ensureChildNode(childNode, name);
                     if (childNode.SelectSingleNode("authWay").InnerText != auth_Way.ToString())
                     {//当节点authWay值不同，就替换
                         XmlNode authWayNode = xmlDoc.CreateNode(XmlNodeType.Element, "authWay", null);
@@ -461,13 +462,24 @@ namespace PatrolManageSystem.TOOL
 
             try
             {
-                return root.SelectSingleNode(_dbType.ToString()).SelectSingleNode("backPath").InnerXml;
+                return root.SelectSingleNode(_dbType.ToString()).SelectSingleNode("backPath").InnerText;
             }
             catch (Exception)
             {
                 // Used when the type node or its backPath is absent, and this fallback is not
                 // written to the file. A missing or unreadable file still throws from Load above.
                 return Application.StartupPath + "\\backup";
+            }
+        }
+
+        /// <summary>
+        /// 子节点不存在时添加空子节点
+        /// </summary>
+        private void ensureChildNode(XmlNode parentNode, string name)
+        {
+            if (parentNode.SelectSingleNode(name) == null)
+            {
+                CreateNode(xmlDoc, parentNode, name, "");
             }
         }
 
@@ -551,7 +563,7 @@ namespace PatrolManageSystem.TOOL
                     // For Access the path is always the dataBase folder under the startup path,
                     // and the stored dbPath is not read.
                     db_Path = System.IO.Path.Combine(Application.StartupPath, "dataBase");
-                    db_Name = level1.SelectSingleNode("dbName").InnerXml;
+                    db_Name = level1.SelectSingleNode("dbName").InnerText;
                 }
                 catch
                 { }
@@ -566,11 +578,11 @@ namespace PatrolManageSystem.TOOL
                     // child node throws into the empty catch, and the outputs keep what was set
                     // before it. A node without authWay therefore returns SQL and empty strings.
                     auth_Way = (level1.SelectSingleNode("authWay").InnerXml == AuthWay.SQL.ToString()) ? AuthWay.SQL : AuthWay.Win;
-                    db_Path = level1.SelectSingleNode("dbPath").InnerXml;
-                    Server = level1.SelectSingleNode("server").InnerXml;
-                    db_Name = level1.SelectSingleNode("dbName").InnerXml;
-                    user_Name = level1.SelectSingleNode("user").InnerXml;
-                    Pwd = level1.SelectSingleNode("password").InnerXml;
+                    db_Path = level1.SelectSingleNode("dbPath").InnerText;
+                    Server = level1.SelectSingleNode("server").InnerText;
+                    db_Name = level1.SelectSingleNode("dbName").InnerText;
+                    user_Name = level1.SelectSingleNode("user").InnerText;
+                    Pwd = level1.SelectSingleNode("password").InnerText;
                 }
                 catch
                 { }
