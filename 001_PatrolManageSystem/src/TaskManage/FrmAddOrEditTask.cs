@@ -1283,6 +1283,11 @@ namespace PatrolManageSystem.TaskManage
                 {
                     delPersonList.Remove(_perList[i]);
                     tempList.Add(_perList[i]);
+
+                    if (selectPersonList.IndexOf(_perList[i]) == -1)
+                    {
+                        selectPersonList.Add(_perList[i]);
+                    }
                 }
             }
 
@@ -1724,7 +1729,7 @@ namespace PatrolManageSystem.TaskManage
 
             List<int> tempIDlist = new List<int>();
             List<int> delUpdateID = new List<int>();
-            List<int> tempNum = new List<int>();
+            Dictionary<int, int> tempNum = new Dictionary<int, int>();
             //添加集合
             for (int i = 0; i < addTaskLineList.Count; i++)
             {
@@ -1740,8 +1745,8 @@ namespace PatrolManageSystem.TaskManage
             //已选择的集合
             for (int i = 0; i < selectTaskLineList.Count; i++)
             {
-                // tempNum keeps the sequence numbers the stored lines had before sorting.
-                tempNum.Add(selectTaskLineList[i].LinkPatrolNum);
+                // tempNum keeps, by LinkID, the sequence numbers the stored lines had before sorting.
+                tempNum[selectTaskLineList[i].LinkID] = selectTaskLineList[i].LinkPatrolNum;
                 if (tempIDlist.IndexOf(selectTaskLineList[i].LinkID) == -1)
                 {
                     tempList.Add(selectTaskLineList[i]);
@@ -1772,10 +1777,10 @@ namespace PatrolManageSystem.TaskManage
                 {
                     if (selectTaskLineList[j].LinkID == tempList[i].LinkID)
                     {
-                        // A stored line whose number is not among the original ones has been
+                        // A stored line whose number differs from its original one has been
                         // renumbered. It is copied into the update list so the new number is
                         // saved, and its ID is recorded for removal from selected.
-                        if (tempNum.IndexOf(selectTaskLineList[j].LinkPatrolNum) == -1)
+                        if (tempNum[tempList[i].LinkID] != tempList[i].LinkPatrolNum)
                         {
                             tempIDlist.Clear();
                             for (int k = 0; k < updateTaskLineList.Count; k++)
