@@ -224,7 +224,8 @@ namespace PatrolTests
             var form = new FrmAddOrEditTaskLine(planID, "Rounds", new List<Links>(new PatrolLine(PatrolDatabase.ConnectStr()).getLineList(string.Empty)), 3);
             form.OperationType = Operation.Add;
             int saved = 0;
-            form.saveLineEvent += delegate { saved++; };
+            TaskLink run = null;
+            form.saveLineEvent += (way, route, taskLine) => { saved++; run = taskLine; };
             form.Show();
             Application.DoEvents();
             // Route A takes up to 8 minutes between points; (2 + 8) minutes x 144 runs = one full day.
@@ -235,6 +236,14 @@ namespace PatrolTests
             Assert.True((bool)Ui.Call(form, "_saveTaskLine"));
             Assert.Equal(1, saved);
             form.Close();
+            // Editing that run counts the route's time too.
+            var edit = new FrmAddOrEditTaskLine(planID, "Rounds", new List<Links>(), run);
+            edit.OperationType = Operation.Edit;
+            edit.Show();
+            Application.DoEvents();
+            Ui.Field<DevComponents.Editors.IntegerInput>(edit, "intInPatrolTime").Value = 144;
+            Assert.Single(Ui.Answering(DialogResult.OK, () => Ui.Call(edit, "_saveTaskLine")));
+            edit.Close();
         }
 
         [Fact]

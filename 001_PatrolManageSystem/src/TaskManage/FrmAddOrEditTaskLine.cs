@@ -150,6 +150,7 @@ namespace PatrolManageSystem.TaskManage
             if (OperationType == Operation.Edit)  
             { 
                 lineID = taskLine.LinkID;
+                getLinePoint(lineID);
                 // Edit mode takes the sequence number from the stored record and ignores the
                 // constructor value.
                 lineSeq =taskLine.LinkPatrolNum;
@@ -185,6 +186,7 @@ namespace PatrolManageSystem.TaskManage
                     // Lets the main form request a checkpoint reload. Tag 2 recomputes the times
                     // for the current lineID.
                     frmain.editEvent += new FormMain.Dgedit(frmain_editEvent);
+                    this.FormClosed += delegate { frmain.editEvent -= new FormMain.Dgedit(frmain_editEvent); };
                     break;
                 }
             }
