@@ -319,6 +319,7 @@ namespace PatrolManageSystem.TaskManage
                         getTaskPerson(taskID);
                         return;
                     }
+                    dgvwIni.delAllRow(dgvwTaskGroup);
                     person.loadPersonList(dgvwTaskGroup, selectPersonList);
                 }
                 else if (tag == 2)//任务预览
