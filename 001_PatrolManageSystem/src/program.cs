@@ -27,7 +27,8 @@ namespace PatrolManageSystem
 
             // Requesting initial ownership of the named mutex "OnlyRun" marks this process as the
             // single running copy; a second start fails WaitOne(0) and shows the notice.
-            mutex = new System.Threading.Mutex(true, "OnlyRun");
+            bool createdNew;
+            mutex = new System.Threading.Mutex(true, "OnlyRun", out createdNew);
             if (mutex.WaitOne(0, false))
             {
                 try
@@ -50,6 +51,9 @@ namespace PatrolManageSystem
                         {
                             // Throws if the user declines the elevation prompt; the method then
                             // just returns.
+                            if (createdNew)
+                                mutex.ReleaseMutex();
+                            mutex.ReleaseMutex();
                             Process.Start(i);
                         }
                         catch
@@ -57,8 +61,8 @@ namespace PatrolManageSystem
                             return;
                         }
 
-                        // Ends this copy after the elevated one starts; Main then returns and this
-                        // process releases the mutex.
+                        // Ends this copy after the elevated one starts; Main then returns. The
+                        // mutex was already released so the elevated copy can take it.
                         Application.Exit();
                     }
                 }
