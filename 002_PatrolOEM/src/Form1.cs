@@ -220,7 +220,7 @@ namespace PatrolOEM
 				IniWriteValue("CustomMessages", "lng.MyDefaultDirName", sSoftware, aSetupIncFile);
 				IniWriteValue("CustomMessages", "lng.MyDefaultGroupName", sSoftware, aSetupIncFile);
 
-				IniWriteValue("Setup", "VersionInfoCompany", sSoftware, aSetupIncFile);
+				IniWriteValue("Setup", "VersionInfoCompany", sCompanyName, aSetupIncFile);
 				IniWriteValue("Setup", "VersionInfoDescription", sVerDesc, aSetupIncFile);
 				IniWriteValue("Setup", "VersionInfoVersion", sVer, aSetupIncFile);
 				IniWriteValue("Setup", "VersionInfoProductName", sSoftware, aSetupIncFile);
