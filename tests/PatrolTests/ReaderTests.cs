@@ -246,10 +246,12 @@ namespace PatrolTests
             reader = new StandInReader("person 101 5001 Zhang");
             AddPerson(101, "Zhang", 5001);
             AddPerson(2, "Li", 5002);
+            // A name over the reader's 10 bytes goes as its first 10.
+            AddPerson(3, "Wang Xiaoming", 5003);
             var form = Open(new FrmUpLoad(new PatrolPerson(PatrolDatabase.ConnectStr()).getPersonList(string.Empty)));
             List<string> seen = Ui.Answering(DialogResult.OK, () => Assert.True(Pump(() => form.IsDisposed), "the upload did not finish"));
             Assert.Equal(new[] { Msg("SameCardNum"), Msg("UpLoadComplete") }, seen);
-            Assert.Equal(new[] { "2 Li 5002", "101 Zhang 5001" }, ReaderPersons().OrderBy(p => p.JobNum).Select(p => p.JobNum + " " + p.Name + " " + p.CardNum));
+            Assert.Equal(new[] { "2 Li 5002", "3 Wang Xiaom 5003", "101 Zhang 5001" }, ReaderPersons().OrderBy(p => p.JobNum).Select(p => p.JobNum + " " + p.Name + " " + p.CardNum));
         }
 
         /// <summary>Clicks the form's read-card button, presents the card once the reader is reading, and waits for it in txtCardNum.</summary>

@@ -833,7 +833,7 @@ namespace TOOL
         private Byte[] converStToByteArr(string _s)
         {
             // The name is encoded with the system default code page. Shorter names are left-padded
-            // with zero bytes to 10. Names longer than 10 bytes add no bytes at all.
+            // with zero bytes to 10. Names longer than 10 bytes are cut to their first 10 bytes.
             Byte[] byteArr = Encoding.GetEncoding(Encoding.Default.BodyName).GetBytes(_s);
             List<Byte> bl = new List<Byte>();
             if (byteArr.Length < 10)
@@ -847,9 +847,9 @@ namespace TOOL
                     bl.Add(byteArr[i]);
                 }
             }
-            else if (byteArr.Length == 10)
+            else
             {
-                for (int i = 0; i < byteArr.Length; i++)
+                for (int i = 0; i < 10; i++)
                 {
                     bl.Add(byteArr[i]);
                 }
