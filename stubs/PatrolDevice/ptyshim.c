@@ -8,6 +8,10 @@
  * from those four requests into success (TIOCMGET reports no lines set). Everything else goes
  * to the real ioctl.
  *
+ * A serial line sends what was written at once, so when the program discards its output buffer
+ * (DiscardOutBuffer, tcflush TCOFLUSH) nothing already written is lost. On a pseudo-terminal
+ * the bytes wait until the stand-in reads them, so the shim leaves them there.
+ *
  * Build: gcc -shared -fPIC -O2 -o libptyshim.so ptyshim.c -ldl
  * Use:   LD_PRELOAD=/path/libptyshim.so mono Program.exe
  */
@@ -16,6 +20,7 @@
 #include <errno.h>
 #include <stdarg.h>
 #include <sys/ioctl.h>
+#include <termios.h>
 
 int ioctl(int fd, unsigned long request, ...)
 {
@@ -38,4 +43,15 @@ int ioctl(int fd, unsigned long request, ...)
         return 0;
     }
     return ret;
+}
+
+int tcflush(int fd, int queue)
+{
+    static int (*real_tcflush)(int, int);
+
+    if (queue == TCOFLUSH)
+        return 0;
+    if (!real_tcflush)
+        real_tcflush = (int (*)(int, int))dlsym(RTLD_NEXT, "tcflush");
+    return real_tcflush(fd, queue);
 }
