@@ -28,6 +28,7 @@ namespace PatrolManageSystem.ClassGroup
         private int count;//读取条数
         bool retGet = false;//是否重新读取
         private string markStr = "";//读取时的标记字符
+        private static Random markRandom = new Random();
         private bool succ = true;//读取是否成功
         int listCount = 0;//列表数据计数器
         bool isDone = true;//初始读取是否完成
@@ -92,7 +93,7 @@ namespace PatrolManageSystem.ClassGroup
             // can arrive across several events.
             sPort.ReadBufferSize = 12288;//设置一个恰好能盛放一条记录的字节数。
             // Threshold 1 means DataReceived fires for every byte batch. Handlers that read
-            // BytesToRead once and then discard the input buffer see only what has arrived so far.
+            // BytesToRead once see only what has arrived so far.
             sPort.ReceivedBytesThreshold = 1;
             sPort.BaudRate = 115200;
             sPort.DataBits = 8;
@@ -257,7 +258,6 @@ namespace PatrolManageSystem.ClassGroup
                 tempStr = "";
                 byte[] body = new byte[sPort.BytesToRead];
                 sPort.Read(body, 0, body.Length);
-                sPort.DiscardInBuffer();
                 for (int i = 0; i < body.Length; i++)
                 {
                     tempStr += body[i].ToString("X2");
@@ -278,7 +278,6 @@ namespace PatrolManageSystem.ClassGroup
                 tempStr = "";
                 byte[] recArr = new byte[sPort.BytesToRead];
                 sPort.Read(recArr, 0, recArr.Length);
-                sPort.DiscardInBuffer();
                 for (int i = 0; i < recArr.Length; i++)
                 {
                     // Reverses the frame escaping: 7F 01 becomes 7E and 7F 02 becomes 7F. A
@@ -383,7 +382,6 @@ namespace PatrolManageSystem.ClassGroup
                 tempStr = "";//生成字符串，存储接收到的数据
                 byte[] body = new byte[sPort.BytesToRead];
                 sPort.Read(body, 0, body.Length);
-                sPort.DiscardInBuffer();
                 for (int i = 0; i < body.Length; i++)
                 {
                     tempStr += body[i].ToString("X2");
@@ -398,7 +396,6 @@ namespace PatrolManageSystem.ClassGroup
                 tempStr = "";//生成字符串，存储接收到的数据
                 byte[] body = new byte[sPort.BytesToRead];
                 sPort.Read(body, 0, body.Length);
-                sPort.DiscardInBuffer();
                 for (int i = 0; i < body.Length; i++)
                 {
                     tempStr += body[i].ToString("X2");
@@ -410,7 +407,6 @@ namespace PatrolManageSystem.ClassGroup
                 tempStr = "";//生成字符串，存储接收到的数据
                 byte[] body = new byte[sPort.BytesToRead];
                 sPort.Read(body, 0, body.Length);
-                sPort.DiscardInBuffer();
                 for (int i = 0; i < body.Length; i++)
                 {
                     tempStr += body[i].ToString("X2");
@@ -429,7 +425,6 @@ namespace PatrolManageSystem.ClassGroup
                 tempStr = "";//生成字符串，存储接收到的数据
                 byte[] body = new byte[sPort.BytesToRead];
                 sPort.Read(body, 0, body.Length);
-                sPort.DiscardInBuffer();
                 for (int i = 0; i < body.Length; i++)
                 {
                     tempStr += body[i].ToString("X2");
@@ -442,7 +437,6 @@ namespace PatrolManageSystem.ClassGroup
                 tempStr = "";//生成字符串，存储接收到的数据
                 byte[] body = new byte[sPort.BytesToRead];
                 sPort.Read(body, 0, body.Length);
-                sPort.DiscardInBuffer();
                 for (int i = 0; i < body.Length; i++)
                 {
                     tempStr += body[i].ToString("X2");
@@ -635,7 +629,7 @@ namespace PatrolManageSystem.ClassGroup
         public string getMarkStr()//获取记录标志字符串，随机数
         {
             byteCount = 0;
-            Random r = new Random();
+            Random r = markRandom;
             int num = r.Next(0x80, 0xfffd);
             markStr = num.ToString("X4");
             // After a reroll, the value returned is the one from the recursive call, because the
@@ -653,7 +647,7 @@ namespace PatrolManageSystem.ClassGroup
         public string getMarkStr(string[] _cmdArr)//获取记录标志字符串，随机数
         {
             byteCount = 0;
-            Random r = new Random();
+            Random r = markRandom;
             int num = r.Next(0x80, 0xfffd);
             markStr = num.ToString("X4");
             if (markStr.IndexOf("7E") != -1 || markStr.IndexOf("7F") != -1)
@@ -874,18 +868,16 @@ namespace PatrolManageSystem.ClassGroup
                         {
                             sPort.PortName = sPortNames[_i];
                             sPort.Open();//打开串口  
+                            // boolStaus is set only once the port has opened, which ends the loop.
+                            boolStaus = true;
                         }
-
-                        // boolStaus is set even when i differs from _i, so the loop ends after
-                        // index 0 whether or not a port was opened.
-                        boolStaus = true;
                     }
                     catch (Exception ex)
                     {
                         MessageBox.Show(mXMLLanguage.GetValue("ErrNum") + "1336", notes, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         if (i < sPortNames.Length - 1)
                         {
-                            open(i + 1);
+                            boolStaus = open(i + 1);
                         }
                     }
                     if (boolStaus)
