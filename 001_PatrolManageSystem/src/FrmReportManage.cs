@@ -71,6 +71,7 @@ namespace PatrolManageSystem
         //当前登录用户名称
         string currOperatorName = "";
         System.DateTime oldTime;
+        System.DateTime oldStartTime;
         bool isStart = true;
         bool personWay = true;
         //巡更计划ID
@@ -269,6 +270,8 @@ namespace PatrolManageSystem
             dttInputEnd.Value = System.DateTime.Now;
             //默认查询最近一个月
             dttInputStart.Value = dttInputEnd.Value.AddMonths(-1);
+            oldTime = dttInputEnd.Value;
+            oldStartTime = dttInputStart.Value;
             dttInputEnd.MinDate = dttInputStart.MinDate = dttInputEnd.MonthCalendar.MinDate = dttInputStart.MonthCalendar.MinDate = new DateTime(2000, 1, 1);
             dttInputEnd.MaxDate = dttInputStart.MaxDate = dttInputEnd.MonthCalendar.MaxDate = dttInputStart.MonthCalendar.MaxDate = new DateTime(2099, 12, 31);
             #region 初始化dgvwResult
@@ -1472,7 +1475,7 @@ namespace PatrolManageSystem
         {
             // The current value is saved when the control is clicked, so the Validating handlers
             // can restore it.
-            oldTime = dttInputStart.Value;
+            oldStartTime = dttInputStart.Value;
         }
 
         private void dttInputEnd_Click(object sender, EventArgs e)
@@ -1499,7 +1502,7 @@ namespace PatrolManageSystem
             {
                 //开始时间大于结束时间
                 MessageBox.Show(mXMLLanguage.GetValue("StartDateErr"), notes, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                dttInputStart.Value = oldTime;
+                dttInputStart.Value = oldStartTime;
                 return;
             }
         }
