@@ -50,8 +50,10 @@ namespace PatrolTests
                     if (known.Contains(f) || !f.Visible || !f.Modal) continue;
                     known.Add(f);
                     seen.Add(DialogText(f));
-                    f.DialogResult = answer;
-                    f.Close();
+                    Form dialog = f;
+                    MethodInvoker close = () => { dialog.DialogResult = answer; dialog.Close(); };
+                    // A dialog that a worker thread shows is answered on that thread.
+                    if (dialog.InvokeRequired) dialog.BeginInvoke(close); else close();
                 }
             };
             timer.Start();
