@@ -1039,7 +1039,6 @@ namespace PatrolManageSystem.PartolLineManage
         /// </summary>
         bool sortLinePoint()
         {
-            List<int> tempList1 = new List<int>();
             Dictionary<int, int> oldPatrolNumMap = new Dictionary<int, int>();
             List<int> delList = new List<int>();
             try
@@ -1069,10 +1068,10 @@ namespace PatrolManageSystem.PartolLineManage
 
             for (int i = 0; i < selectLinePointList.Count; i++)
             {
-                // tempList1 keeps every sequence number the stored points had before renumbering.
+                // oldPatrolNumMap keeps, by point ID, the sequence number each stored point had
+                // before renumbering.
                 // A stored point whose number changes is then moved into editLinePointList, so the
                 // new order reaches the database.
-                tempList1.Add(selectLinePointList[i].PointPatrolNum.Value);
                 oldPatrolNumMap[selectLinePointList[i].PatroldevicePointID] = selectLinePointList[i].PointPatrolNum.Value;
                 if (delList.IndexOf(selectLinePointList[i].PatroldevicePointID) == -1)
                 {
@@ -1134,8 +1133,7 @@ namespace PatrolManageSystem.PartolLineManage
                 {
                     if (selectLinePointList[j].PatroldevicePointID == tempList[i].PatroldevicePointID)
                     {
-                        int oldPatrolNum;
-                        if (!oldPatrolNumMap.TryGetValue(tempList[i].PatroldevicePointID, out oldPatrolNum) || oldPatrolNum != tempList[i].PointPatrolNum.Value)
+                        if (oldPatrolNumMap[tempList[i].PatroldevicePointID] != tempList[i].PointPatrolNum.Value)
                         {
                             delList.Clear();
                             for (int k = 0; k < editLinePointList.Count; k++)
