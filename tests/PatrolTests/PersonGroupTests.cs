@@ -84,6 +84,8 @@ namespace PatrolTests
         [Fact]
         public void AGuardIsAddedWithAPhotoAndThenEdited()
         {
+            // Job number 0, which the CSV import takes, has no place among the free numbers 1-1000.
+            Sql("insert into PatrolPersonnel (JobNum, Name, PositionID, DepID, CardNum) values (0, 'Zero', 1, 1, 5000)");
             var screen = Guards();
             var frm = Dialog(screen, new PatrolPersonnel { JobNum = new PatrolPerson(PatrolDatabase.ConnectStr()).getMaxJobNum(Ui.Field<List<PatrolPersonnel>>(screen, "perList")) }, Operation.Add);
             Assert.Equal(4, Ui.Field<DevComponents.Editors.IntegerInput>(frm, "intIn_JobNum").Value);
@@ -140,14 +142,17 @@ namespace PatrolTests
             File.WriteAllLines(csv, Array.ConvertAll(new[] { string.Join(",", named),
                 "4,Dave,Male,Default post,ID card,Han,Gate,[],,[],,,,5004",
                 "5,Eve,,No such post,ID card,Han,Nowhere,[],,[],,,,5005",
-                "3,Again,Male,Default post,ID card,Han,Gate,[],,[],,,,5009",
+                "1,Again,Male,Default post,ID card,Han,Gate,[],,[],,,,5009",
                 "2,Twice,Male,Default post,ID card,Han,Gate,[],,[],,,,5010",
                 "6,Copy,Male,Default post,ID card,Han,Gate,[],,[],,,,5003" }, under));
             var repeats = new List<PatrolPersonnel>();
             var person = Person(repeats);
             bool ok = false;
-            var seen = Ui.Answering(DialogResult.OK, () => ok = person.importPersonCSV(csv, person.getPersonList(string.Empty)));
+            List<PatrolPersonnel> existing = person.getPersonList(string.Empty);
+            var seen = Ui.Answering(DialogResult.OK, () => ok = person.importPersonCSV(csv, existing));
             Assert.True(ok);
+            // Each guard a repeat matched, by job number or by card, is taken off the list passed in.
+            Assert.Empty(existing);
             Assert.Equal(new[] { "Import finished." }, seen);
             Assert.Equal("4|Dave|Male|2|5004,5|Eve|Male|1|5005", Staff.Cell("select JobNum, Name, Sex, DepID, CardNum from PatrolPersonnel where JobNum > 3 order by JobNum"));
             Assert.Equal(new[] { "Again", "Twice", "Copy" }, repeats.ConvertAll(p => p.Name).ToArray());
@@ -182,15 +187,16 @@ namespace PatrolTests
             List<PatrolPersonnel> all = person.getPersonList(string.Empty);
             all[0].IDNum = "X1";
             all[0].PhoneNumber = "555";
+            all[0].Address = "1 Main St, Gate 2";
             person.exportCsv(all, csv, false);
             string[] lines = File.ReadAllLines(csv);
             Assert.Equal(Header, lines[0].TrimStart('\uFEFF'));
-            Assert.Equal("1,Alice,F,Default post,ID card,Han,Gate,[X1],,[555],,,,5001", lines[1]);
+            Assert.Equal("1,Alice,F,Default post,ID card,Han,Gate,[X1],,[555],\"1 Main St, Gate 2\",,,5001", lines[1]);
             Assert.Equal(4, lines.Length);
             var repeats = new List<PatrolPersonnel>();
             Ui.Answering(DialogResult.OK, () => Person(repeats).importPersonCSV(csv, person.getPersonList(string.Empty)));
             Assert.Equal(3, repeats.Count);
-            Assert.Equal("X1|555", repeats[0].IDNum + "|" + repeats[0].PhoneNumber);
+            Assert.Equal("X1|555|1 Main St, Gate 2", repeats[0].IDNum + "|" + repeats[0].PhoneNumber + "|" + repeats[0].Address);
             Assert.Equal("3", Staff.Cell("select count(*) from PatrolPersonnel"));
         }
 

@@ -241,6 +241,20 @@ namespace PatrolTests
         }
 
         [Fact]
+        public void GuardsOnlyTheReaderHoldsThatTheDatabaseRefusesAreReportedAsNotImportedOnYes()
+        {
+            // Two guards on the reader with one card: the database takes neither.
+            reader = new StandInReader("person 7 5007 Ghost", "person 8 5007 Shade");
+            // Yes tells the main window that the guards changed.
+            FormMain main = Screens.Main(1);
+            List<string> seen;
+            try { seen = Synchronize("btnPerson_Click", () => reader.Received("rx 05 03/03"), DialogResult.Yes); }
+            finally { main.Close(); }
+            Assert.Equal(new[] { Msg("SureDelNameList"), Msg("ImportPerFail") }, seen.Where(m => m == Msg("SureDelNameList") || m.StartsWith("Import")));
+            Assert.Empty(Table("select Name from PatrolPersonnel"));
+        }
+
+        [Fact]
         public void UploadingGuardsSkipsCardsTheReaderHoldsAndSendsTheRest()
         {
             reader = new StandInReader("person 101 5001 Zhang");

@@ -692,8 +692,11 @@ namespace PatrolManageSystem.ClassGroup
             for (int i = 0; i < mList.Count; i++)
             {
                 // This uses a table of 1000 slots, where slot n-1 marks job number n as used. Job
-                // numbers must therefore be 1..1000, or the index throws.
-                noLly[mList[i] - 1] = mList[i];
+                // numbers outside 1..1000 have no slot and are passed over.
+                if (mList[i] >= 1 && mList[i] <= 1000)
+                {
+                    noLly[mList[i] - 1] = mList[i];
+                }
             }
             for (int i = 0; i < noLly.Count; i++)
             {
@@ -1202,8 +1205,8 @@ namespace PatrolManageSystem.ClassGroup
         {
             List<string> result = new List<string>();
             
-            // Every running process named EXCEL is killed before the file is opened through Jet.
-            // This includes workbooks the user has open.
+            // Running processes named EXCEL that have no main window are killed before the file is
+            // opened through Jet, so workbooks the user has open are left alone.
             CloseProcess("EXCEL");
             string cns = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + P_str_Excel + ";Extended Properties=Excel 8.0";
             OleDbConnection conn = new OleDbConnection(cns);
@@ -1245,9 +1248,9 @@ namespace PatrolManageSystem.ClassGroup
                 bOleDbDataAdapter.Fill(ds);
                 dt = ds.Tables[0];
                 DataRow row = null;
-                // Sheets with fewer than 13 columns are skipped, because insertToSql reads columns
+                // Sheets with fewer than 14 columns are skipped, because insertToSql reads columns
                 // 0 to 13.
-                if (dt.Columns.Count >= 13)
+                if (dt.Columns.Count >= 14)
                 {                        
                     updateEvent(true, dt.Rows.Count);
                     for (int i = 0; i < dt.Rows.Count; i++)
@@ -1257,8 +1260,8 @@ namespace PatrolManageSystem.ClassGroup
                         //                      [1]后面已经添加的姓名,[2]性别,[3]职位,[4]部门,[5]卡号,[6]证件类型,
                         //                      [7]证件号码,[8]民族,[9]籍贯,[10]电话,[11]地址,[12]合同号,[13]备注"
                         PatrolPersonnel mPerson = insertToSql(row);
-                        // insertToSql inserts the row itself and never returns null. Because of
-                        // this, every row of an accepted sheet ends up in resultList.
+                        // insertToSql inserts the row itself and returns null when parsing or the
+                        // insert failed, so only inserted rows end up in resultList.
                         if (mPerson != null)
                         {
                             resultList.Add(mPerson);
@@ -1413,7 +1416,12 @@ namespace PatrolManageSystem.ClassGroup
                         }
                         catch { }
 
-                        string[] cells = rows[i].Split(',');
+                        // A field in double quotes may hold commas, as exportCsv and spreadsheet
+                        // programs write it.
+                        Microsoft.VisualBasic.FileIO.TextFieldParser parser = new Microsoft.VisualBasic.FileIO.TextFieldParser(new StringReader(rows[i]));
+                        parser.SetDelimiters(",");
+                        parser.TrimWhiteSpace = false;
+                        string[] cells = parser.ReadFields() ?? new string[1];
                         // Every data line must have exactly 14 fields, in exportCsv's column
                         // order. Any other count shows the format error and aborts the whole file.
                         // As a result, the case 14 branch below is never reached.
@@ -1442,12 +1450,12 @@ namespace PatrolManageSystem.ClassGroup
                                             repeat = true;
                                         }
                                         // If the job number already exists, the person is flagged
-                                        // as a repeat, and the matching entry is removed from the
-                                        // caller's _existsPerList.
+                                        // as a repeat, and the person with that job number is
+                                        // removed from the caller's _existsPerList.
                                         if ((repeatNum = jobNumList.IndexOf(jobNum)) != -1)
                                         {
                                             repeat = true;
-                                            _existsPerList.RemoveAt(repeatNum);
+                                            _existsPerList.RemoveAll(p => p.JobNum == jobNum);
                                             jobNumList.RemoveAt(repeatNum);
                                         }
                                     }
@@ -1506,7 +1514,7 @@ namespace PatrolManageSystem.ClassGroup
                                         if ((repeatNum = cardNumList.IndexOf(cardNum)) != -1)
                                         {
                                             repeat = true;
-                                            _existsPerList.RemoveAt(repeatNum);
+                                            _existsPerList.RemoveAll(p => p.CardNum == cardNum);
                                             cardNumList.RemoveAt(repeatNum);
                                         }
                                     }
@@ -1784,8 +1792,14 @@ namespace PatrolManageSystem.ClassGroup
             {
                 SetProEvent(3, 1, false);
             }
-            dataBaseOperate.bulkCopyData("PatrolPersonnel", dt);
-            MessageBox.Show(mXMLLanguage.GetValue("ImportSucc"), notes, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            if (dataBaseOperate.bulkCopyData("PatrolPersonnel", dt))
+            {
+                MessageBox.Show(mXMLLanguage.GetValue("ImportSucc"), notes, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+            else
+            {
+                MessageBox.Show(mXMLLanguage.GetValue("ImportPerFail"), notes, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
         }
         //获取个人信息的ID
         public int getPosiID(string _posiName)
@@ -1989,17 +2003,16 @@ namespace PatrolManageSystem.ClassGroup
                 }
                 catch (Exception)
                 {
-
+                    return null;
                 }
 
-                // The model is returned even if parsing or the insert failed part of the way.
+                // The model is returned only when parsing and the insert succeeded.
                 return mPerson;
             }
             catch
             {
-                // This point is only reached if a lookup-list query throws. It returns an empty
-                // model.
-                return new PatrolPersonnel();
+                // This point is only reached if a lookup-list query throws. Nothing was inserted.
+                return null;
             }
         }
 
@@ -2012,7 +2025,11 @@ namespace PatrolManageSystem.ClassGroup
             Process[] processes = Process.GetProcessesByName(P_str_Process);
             foreach (Process process in processes)
             {
-                process.Kill();
+                // Instances with a main window are the user's own and are left alone.
+                if (process.MainWindowHandle == IntPtr.Zero)
+                {
+                    process.Kill();
+                }
             }
             // There is a short pause after the kills, before the file is opened.
             Thread.Sleep(10);
@@ -2114,6 +2131,12 @@ namespace PatrolManageSystem.ClassGroup
         /// <param name="showMsg"></param>
         public void exportCsv(List<PatrolPersonnel> _personList, string _path, bool showMsg)
         {
+            // A text field holding a comma or a double quote is written in double quotes, with
+            // its quotes doubled, so that it stays one field.
+            Func<string, string> csvField = delegate(string _text)
+            {
+                return _text != null && (_text.IndexOf(',') != -1 || _text.IndexOf('"') != -1) ? "\"" + _text.Replace("\"", "\"\"") + "\"" : _text;
+            };
             string _split = ",";
             string _context = "";
             string _fileName = _path;
@@ -2146,20 +2169,20 @@ namespace PatrolManageSystem.ClassGroup
                     {
                         _context = "";
                         _context += _personList[i].JobNum + _split;                      //工号 
-                        _context += _personList[i].Name + _split;              //姓名
-                        _context += _personList[i].Sex + _split;               //性别
-                        _context += getPosiName(_personList[i].PositionID.Value) + _split;               //职别
-                        _context += getIDTypesName(_personList[i].IDType.Value) + _split;
-                        _context += getNavtionName(_personList[i].NationID.Value) + _split;           //民族
-                        _context += getDepName(_personList[i].DepID.Value) + _split;       //部门                   
+                        _context += csvField(_personList[i].Name) + _split;              //姓名
+                        _context += csvField(_personList[i].Sex) + _split;               //性别
+                        _context += csvField(getPosiName(_personList[i].PositionID.Value)) + _split;               //职别
+                        _context += csvField(getIDTypesName(_personList[i].IDType.Value)) + _split;
+                        _context += csvField(getNavtionName(_personList[i].NationID.Value)) + _split;           //民族
+                        _context += csvField(getDepName(_personList[i].DepID.Value)) + _split;       //部门                   
                         // The ID number and phone are wrapped in square brackets. The CSV import
                         // strips them again.
-                        _context += "["+_personList[i].IDNum + "]"+ _split;               //证件号码
-                        _context += _personList[i].Birthplace + _split;               //籍贯
-                        _context += "[" + _personList[i].PhoneNumber + "]" + _split;               //电话
-                        _context += _personList[i].Address + _split;               //地址
-                        _context += _personList[i].ContractNum + _split;           //合同号
-                        _context += _personList[i].Notes + _split;           //备注
+                        _context += csvField("["+_personList[i].IDNum + "]")+ _split;               //证件号码
+                        _context += csvField(_personList[i].Birthplace) + _split;               //籍贯
+                        _context += csvField("[" + _personList[i].PhoneNumber + "]") + _split;               //电话
+                        _context += csvField(_personList[i].Address) + _split;               //地址
+                        _context += csvField(_personList[i].ContractNum) + _split;           //合同号
+                        _context += csvField(_personList[i].Notes) + _split;           //备注
                         _context += _personList[i].CardNum + _split;           //卡号
                         _context = _context.Substring(0, _context.Length - 1);
                         sw.WriteLine(_context);
@@ -2396,14 +2419,15 @@ namespace PatrolManageSystem.ClassGroup
                     // below.
                     if ((i + 1) % _count == 0)
                     {
+                        // 7F is escaped before 7E, so the 7F of a 7E's escape is not escaped again.
+                        if (hexStr.IndexOf("7F") != -1 && hexStr.IndexOf("7F") % 2 == 0)
+                        {
+                            hexStr = hexStr.Replace("7F", "7F02");
+                        }
                         //找到7e替换为7f
                         if (hexStr.IndexOf("7E") != -1 && hexStr.IndexOf("7E") % 2 == 0)
                         {
                             hexStr = hexStr.Replace("7E", "7F01");
-                        }
-                        if (hexStr.IndexOf("7F") != -1 && hexStr.IndexOf("7F") % 2 == 0)
-                        {
-                            hexStr = hexStr.Replace("7F", "7F02");
                         }
                         // The count prefix is written without the escaping applied to the body.
                         // For example, _count 3 with _length 2 gives the prefix "03".
@@ -2412,14 +2436,15 @@ namespace PatrolManageSystem.ClassGroup
                     }
                     else if (i == _perList.Count - 1 && (i + 1) % _count != 0)
                     {
+                        // 7F is escaped before 7E, so the 7F of a 7E's escape is not escaped again.
+                        if (hexStr.IndexOf("7F") != -1 && hexStr.IndexOf("7F") % 2 == 0)
+                        {
+                            hexStr = hexStr.Replace("7F", "7F02");
+                        }
                         //找到7e替换为7f
                         if (hexStr.IndexOf("7E") != -1 && hexStr.IndexOf("7E") % 2 == 0)
                         {
                             hexStr = hexStr.Replace("7E", "7F01");
-                        }
-                        if (hexStr.IndexOf("7F") != -1 && hexStr.IndexOf("7F") % 2 == 0)
-                        {
-                            hexStr = hexStr.Replace("7F", "7F02");
                         }
                         // This prefix is the size of the last, partial batch. It is only reached
                         // when the list length is not a multiple of _count.
