@@ -63,7 +63,9 @@ namespace PatrolTests
         [Fact]
         public void APanelKeepsItsWidthBetweenRuns()
         {
-            File.Delete(Path.Combine(Application.StartupPath, "CtrlSize.xml"));
+            // A stored width that is not a number gives way to the designer's, and the width set then is kept.
+            File.WriteAllText(Path.Combine(Application.StartupPath, "CtrlSize.xml"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><SizeConfigs><pnlTask><X>0</X><Y>0</Y><Width>wide</Width><Height>588</Height></pnlTask></SizeConfigs>");
             FormMain main = Screens.Main(1);
             Ui.Field<Control>(Screens.Open<FrmTaskManage>(main, "mnuPatrolTask_Click"), "pnlTask").Width = 333;
             main.Close();

@@ -62,6 +62,14 @@ namespace TOOL
         {
             XmlNode node = xmlDoc.CreateNode(XmlNodeType.Element, name, null);
             node.InnerText = value;
+            // A child of that name already there (one that did not parse) is replaced, not
+            // repeated.
+            XmlNode oldNode = parentNode.SelectSingleNode(name);
+            if (oldNode != null)
+            {
+                parentNode.ReplaceChild(node, oldNode);
+                return;
+            }
             parentNode.AppendChild(node);
         } 
 
@@ -93,13 +101,17 @@ namespace TOOL
             {
                 XmlNode ctrlNode = xmlRoot.SelectSingleNode(_ctrlName);
 
-                // Each coordinate has its own try block, so a missing or unreadable child does not
-                // stop the others from being updated. A child is replaced only when its text
-                // differs from the new value.
+                // Each coordinate has its own try block, so an unreadable child does not stop the
+                // others from being updated. A missing child is added, and a child is replaced only
+                // when its text differs from the new value.
                 try
                 {
                     XmlNode xn = ctrlNode.SelectSingleNode("X");
-                    if (xn.InnerText != _x.ToString())
+                    if (xn == null)
+                    {
+                        CreateNode(xmlDoc, ctrlNode, "X", _x.ToString());
+                    }
+                    else if (xn.InnerText != _x.ToString())
                     {
                         XmlNode x = xmlDoc.CreateNode(XmlNodeType.Element, "X", null);
                         x.InnerText = _x.ToString();
@@ -112,7 +124,11 @@ namespace TOOL
                 try
                 {
                     XmlNode yn = ctrlNode.SelectSingleNode("Y");
-                    if (yn.InnerText != _y.ToString())
+                    if (yn == null)
+                    {
+                        CreateNode(xmlDoc, ctrlNode, "Y", _y.ToString());
+                    }
+                    else if (yn.InnerText != _y.ToString())
                     {
                         XmlNode y = xmlDoc.CreateNode(XmlNodeType.Element, "Y", null);
                         y.InnerText = _y.ToString();
@@ -125,11 +141,32 @@ namespace TOOL
                 try
                 {
                     XmlNode widthn = ctrlNode.SelectSingleNode("Width");
-                    if (widthn.InnerText != _width.ToString())
+                    if (widthn == null)
+                    {
+                        CreateNode(xmlDoc, ctrlNode, "Width", _width.ToString());
+                    }
+                    else if (widthn.InnerText != _width.ToString())
                     {
                         XmlNode width = xmlDoc.CreateNode(XmlNodeType.Element, "Width", null);
                         width.InnerText = _width.ToString();
                         ctrlNode.ReplaceChild(width, widthn);
+                    }
+                }
+                catch
+                {
+                }
+                try
+                {
+                    XmlNode heightn = ctrlNode.SelectSingleNode("Height");
+                    if (heightn == null)
+                    {
+                        CreateNode(xmlDoc, ctrlNode, "Height", _height.ToString());
+                    }
+                    else if (heightn.InnerText != _height.ToString())
+                    {
+                        XmlNode height = xmlDoc.CreateNode(XmlNodeType.Element, "Height", null);
+                        height.InnerText = _height.ToString();
+                        ctrlNode.ReplaceChild(height, heightn);
                     }
                 }
                 catch
@@ -239,13 +276,14 @@ namespace TOOL
             {
                 try
                 {
-                 // A save failure is only written to the console, so the file on disk may still
-                 // lack the defaults.
                  xmlDoc.Save(fileName);
                 }
                 catch (Exception e)
                 {
+                    // The file on disk still lacks the defaults, so it is not read again: the
+                    // ref parameters keep the stored values and the defaults.
                     Console.WriteLine(e.Message);
+                    return;
                 }
                 // The file is read again after saving so the returned values come from the file.
                 // On that pass every entry parses, so the flag stays false and the recursion
