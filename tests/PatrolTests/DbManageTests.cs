@@ -1,5 +1,8 @@
 using System;
+using System.ComponentModel;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
@@ -98,15 +101,31 @@ namespace PatrolTests
                 new global::TOOL.SysRecordData { RecordDateTime = PatrolPlan.Day.AddDays(1) },
             });
             var form = Open();
+            // On a machine that writes the day before the month.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
             try
             {
-                Ui.Field<DateTimeInput>(form, "dttInputStart").Value = PatrolPlan.Day.AddDays(-2);
-                Ui.Field<DateTimeInput>(form, "dttInputEnd").Value = PatrolPlan.Day.AddHours(9);
+                var start = Ui.Field<DateTimeInput>(form, "dttInputStart");
+                var end = Ui.Field<DateTimeInput>(form, "dttInputEnd");
+                // A date typed in on either side of the other is refused and goes back to the one shown before.
+                DateTime shownStart = start.Value, shownEnd = end.Value;
+                end.Value = shownStart.AddDays(-1);
+                Assert.Single(Ui.Answering(DialogResult.OK, () => Ui.Call(form, "dttInputEnd_Validating", end, new CancelEventArgs())));
+                start.Value = shownEnd.AddDays(1);
+                Assert.Single(Ui.Answering(DialogResult.OK, () => Ui.Call(form, "dttInputStart_Validating", start, new CancelEventArgs())));
+                Assert.Equal(new[] { shownStart, shownEnd }, new[] { start.Value, end.Value });
+                start.Value = PatrolPlan.Day.AddDays(-2);
+                end.Value = PatrolPlan.Day.AddHours(9);
                 Assert.Equal(new[] { "Database cleared." }, Ui.Answering(DialogResult.OK, () => Ui.Call(form, "btnClearDB_Click", null, EventArgs.Empty)));
                 Assert.Equal(1, Count("OriginalRecord"));
                 Assert.Equal(1, Count("PatrolDeviceUseRecord"));
             }
-            finally { form.Dispose(); }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                form.Dispose();
+            }
         }
 
         [Fact]

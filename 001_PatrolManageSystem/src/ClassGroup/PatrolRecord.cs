@@ -274,18 +274,17 @@ namespace PatrolManageSystem.ClassGroup
                                     }
                                     catch { }
                                     // The Access and SQL Server branches differ only in how the
-                                    // date literal is converted. The literal is
-                                    // DateTime.ToString() in the current culture, so the database
-                                    // has to parse that same format.
+                                    // date literal is converted. The literal is written as
+                                    // yyyy-MM-dd HH:mm:ss, whatever the machine's culture.
                                     if (dbType == DBtype.Access)
                                     {
-                                        _tempOriginalList = getRecordList("patrolDateTime between cdate('" + _StartTime.AddMinutes(-(_taskline.PatrolInterval / 2)).ToString() + "') and cdate('" +
-                                            _patrolTime1.ToString() + "') order by patrolDateTime asc");
+                                        _tempOriginalList = getRecordList("patrolDateTime between cdate('" + _StartTime.AddMinutes(-(_taskline.PatrolInterval / 2)).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "') and cdate('" +
+                                            _patrolTime1.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "') order by patrolDateTime asc");
                                     }
                                     else
                                     {
-                                        _tempOriginalList = getRecordList("patrolDateTime between cast('" + _StartTime.AddMinutes(-(_taskline.PatrolInterval / 2)).ToString() + "' as datetime) and cast('" +
-                                            _patrolTime1.ToString() + "' as datetime) order by patrolDateTime asc");
+                                        _tempOriginalList = getRecordList("patrolDateTime between cast('" + _StartTime.AddMinutes(-(_taskline.PatrolInterval / 2)).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime) and cast('" +
+                                            _patrolTime1.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime) order by patrolDateTime asc");
                                     }
                                     _cell.Value = _LinkTime;
                                 }
@@ -693,11 +692,11 @@ namespace PatrolManageSystem.ClassGroup
                 }
                 if (dbType == DBtype.Access)
                 {
-                    _tempOriginalList = getRecordList("patrolDateTime between cdate('" + _StartTime.AddMinutes(-(60)).ToString() + "') and cdate('" + _LinkTime.ToString() + "') order by patrolDateTime asc");
+                    _tempOriginalList = getRecordList("patrolDateTime between cdate('" + _StartTime.AddMinutes(-(60)).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "') and cdate('" + _LinkTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "') order by patrolDateTime asc");
                 }
                 else
                 {
-                    _tempOriginalList = getRecordList("patrolDateTime between cast('" + _StartTime.AddMinutes(-(60)).ToString() + "' as datetime) and cast('" + _LinkTime.ToString() + "' as datetime) order by patrolDateTime asc");
+                    _tempOriginalList = getRecordList("patrolDateTime between cast('" + _StartTime.AddMinutes(-(60)).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime) and cast('" + _LinkTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime) order by patrolDateTime asc");
                 }
 
                 for (int j = 0; j < _tempOriginalList.Count; j++)
@@ -1310,11 +1309,11 @@ namespace PatrolManageSystem.ClassGroup
                 // stop the second. The success message is shown after both attempts either way.
                 if (dbType == DBtype.Access)
                 {
-                    _strWhere = "patrolDateTime between cdate('" + _startTime.Date.ToString() + "') and cdate('" + _endTime.ToString() + "')";
+                    _strWhere = "patrolDateTime between cdate('" + _startTime.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "') and cdate('" + _endTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "')";
                 }
                 else
                 {
-                    _strWhere = "patrolDateTime between cast('" + _startTime.Date.ToString() + "' as datetime) and cast('" + _endTime.ToString() + "' as datetime)";
+                    _strWhere = "patrolDateTime between cast('" + _startTime.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime) and cast('" + _endTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime)";
                 }
                 _bllOriginalRecord.Delete(_strWhere);
             }
@@ -1326,11 +1325,11 @@ namespace PatrolManageSystem.ClassGroup
             {
                 if (dbType == DBtype.Access)
                 {
-                    _strWhere = "RecordDateTime between cdate('" + _startTime.Date.ToString() + "') and cdate('" + _endTime.ToString() + "')";
+                    _strWhere = "RecordDateTime between cdate('" + _startTime.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "') and cdate('" + _endTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "')";
                 }
                 else
                 {
-                    _strWhere = "RecordDateTime between cast('" + _startTime.Date.ToString() + "' as datetime) and cast('" + _endTime.ToString() + "' as datetime)";
+                    _strWhere = "RecordDateTime between cast('" + _startTime.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime) and cast('" + _endTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime)";
                 }
                 _bllPatrolDeviceUseRecord.Delete(_strWhere);
             }

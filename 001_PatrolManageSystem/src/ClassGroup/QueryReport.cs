@@ -329,15 +329,14 @@ namespace PatrolManageSystem.ClassGroup
             }
             snWhereStr = snWhereStr.Substring(0, snWhereStr.Length - 1);
             // The default DBtype uses cdate (Access syntax), the other uses CAST for SQL Server.
-            // Dates are written with the current culture's ToString, so the database must parse
-            // that format.
+            // Dates are written as yyyy-MM-dd HH:mm:ss, whatever the machine's culture.
             if (dbType == default(DBtype))
             {
-                recordList = getRecordList("SerialNumber in ( " + snWhereStr + " ) and JobNum in ( " + perWhereStr + " ) and patrolDateTime between cdate('" + _startTime.Date.ToString() + "') and cdate('" + _endTime.ToString() + "') order by patrolDateTime asc");
+                recordList = getRecordList("SerialNumber in ( " + snWhereStr + " ) and JobNum in ( " + perWhereStr + " ) and patrolDateTime between cdate('" + _startTime.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "') and cdate('" + _endTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "') order by patrolDateTime asc");
             }
             else
             {
-                recordList = getRecordList("SerialNumber in ( " + snWhereStr + " ) and JobNum in ( " + perWhereStr + " ) and patrolDateTime between cast('" + _startTime.Date.ToString() + "' as datetime) and cast('" + _endTime.ToString() + "' as datetime) order by patrolDateTime asc");
+                recordList = getRecordList("SerialNumber in ( " + snWhereStr + " ) and JobNum in ( " + perWhereStr + " ) and patrolDateTime between cast('" + _startTime.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime) and cast('" + _endTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime) order by patrolDateTime asc");
             }
             try
             {
@@ -409,11 +408,11 @@ namespace PatrolManageSystem.ClassGroup
             snWhereStr = snWhereStr.Substring(0, snWhereStr.Length - 1);
             if (dbType == default(DBtype))
             {
-                recordList = getRecordList("(SerialNumber in ( " + snWhereStr + " ) or JobNum in ( " + perWhereStr + " )) and patrolDateTime between cdate('" + _startTime.Date.ToString() + "') and cdate('" + _endTime.ToString() + "') order by patrolDateTime asc");
+                recordList = getRecordList("(SerialNumber in ( " + snWhereStr + " ) or JobNum in ( " + perWhereStr + " )) and patrolDateTime between cdate('" + _startTime.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "') and cdate('" + _endTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "') order by patrolDateTime asc");
             }
             else
             {
-                recordList = getRecordList("(SerialNumber in ( " + snWhereStr + " ) or JobNum in ( " + perWhereStr + " )) and patrolDateTime between cast('" + _startTime.Date.ToString() + "' as datetime) and cast('" + _endTime.ToString() + "' as datetime) order by patrolDateTime asc");
+                recordList = getRecordList("(SerialNumber in ( " + snWhereStr + " ) or JobNum in ( " + perWhereStr + " )) and patrolDateTime between cast('" + _startTime.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime) and cast('" + _endTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime) order by patrolDateTime asc");
             }
             try
             {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Globalization;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -40,6 +41,7 @@ namespace PatrolManageSystem.SysManage
 
 
         DateTime oldTime;
+        DateTime oldStartTime;
 
         FormMain frmain;
         XMLOperate mXMLLanguage;
@@ -179,6 +181,8 @@ namespace PatrolManageSystem.SysManage
             // most recent month's records out of it.
             this.dttInputEnd.Value = DateTime.Now.AddMonths(-1);
             this.dttInputStart.Value = DateTime.Now.AddMonths(-2);
+            oldTime = dttInputEnd.Value;
+            oldStartTime = dttInputStart.Value;
             // Each chained assignment sets the same bound on both inputs and on their popup
             // calendars, so typed and picked dates share one range.
             this.dttInputEnd.MinDate = dttInputStart.MinDate = dttInputEnd.MonthCalendar.MinDate = dttInputStart.MonthCalendar.MinDate = new DateTime(2000, 1, 1);
@@ -427,18 +431,18 @@ namespace PatrolManageSystem.SysManage
             if (dbType == DBtype.Access)
             {
                 // The start uses .Date, so the range opens at 00:00:00 of the start day. Both
-                // bounds go into the SQL as DateTime.ToString() text and are parsed back by cdate
-                // or cast.
-                lstsql.Add("DELETE FROM OriginalRecord WHERE patrolDateTime between cdate('" + dttInputStart.Value.Date.ToString() + "') and cdate('" + endDate + "')");
-                lstsql.Add("DELETE FROM PatrolDeviceUseRecord WHERE RecordDateTime between cdate('" + dttInputStart.Value.Date.ToString() + "') and cdate('" + endDate + "')");
+                // bounds go into the SQL as yyyy-MM-dd HH:mm:ss text, whatever the machine's
+                // culture, and are parsed back by cdate or cast.
+                lstsql.Add("DELETE FROM OriginalRecord WHERE patrolDateTime between cdate('" + dttInputStart.Value.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "') and cdate('" + endDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "')");
+                lstsql.Add("DELETE FROM PatrolDeviceUseRecord WHERE RecordDateTime between cdate('" + dttInputStart.Value.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "') and cdate('" + endDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "')");
             }
             else
             {
                 // The list runs in order, so "use" must come first to point the deletes at the
                 // configured database rather than whichever one the connection opened.
                 lstsql.Add("use " + xmlOperate.getdbName());
-                lstsql.Add("DELETE FROM [dbo].[OriginalRecord] WHERE patrolDateTime between cast('" + dttInputStart.Value.Date.ToString() + "' as datetime) and cast('" + endDate + "' as datetime)");
-                lstsql.Add("DELETE FROM [dbo].[PatrolDeviceUseRecord] WHERE RecordDateTime between cast('" + dttInputStart.Value.Date.ToString() + "' as datetime) and cast('" + endDate + "' as datetime)");
+                lstsql.Add("DELETE FROM [dbo].[OriginalRecord] WHERE patrolDateTime between cast('" + dttInputStart.Value.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime) and cast('" + endDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime)");
+                lstsql.Add("DELETE FROM [dbo].[PatrolDeviceUseRecord] WHERE RecordDateTime between cast('" + dttInputStart.Value.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime) and cast('" + endDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime)");
             }
             if (dataBaseOperate.ExcelCmd(dbType, lstsql))
             {
@@ -459,8 +463,7 @@ namespace PatrolManageSystem.SysManage
             if (this.dttInputEnd.Value.Subtract(this.dttInputStart.Value).Days < 0)
             {
                 MessageBox.Show(mXMLLanguage.GetValue("StartDateErr"), notes, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // oldTime holds the value captured by the last Click on either picker. It is
-                // shared by both pickers, so it may come from the other one.
+                // oldTime holds the end picker's value from load or its last Click.
                 this.dttInputEnd.Value = oldTime;
                 return;
             }
@@ -471,14 +474,14 @@ namespace PatrolManageSystem.SysManage
             if (this.dttInputEnd.Value.Subtract(dttInputStart.Value).Days < 0)
             {
                 MessageBox.Show(mXMLLanguage.GetValue("StartDateErr"), notes, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                this.dttInputStart.Value = oldTime;
+                this.dttInputStart.Value = oldStartTime;
                 return;
             }
         }
 
         private void dttInputStart_Click(object sender, EventArgs e)
         {
-            oldTime = dttInputStart.Value;
+            oldStartTime = dttInputStart.Value;
         }
 
         private void dttInputEnd_Click(object sender, EventArgs e)
