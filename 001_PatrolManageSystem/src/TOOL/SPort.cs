@@ -665,6 +665,10 @@ namespace TOOL
             {
                 return;
             }
+            if (!ConnPort())
+            {
+                return;
+            }
             int delPro = 0;
             int dCount = 0;
             byte remainer = 0;
@@ -1673,7 +1677,8 @@ namespace TOOL
             int startIndex = -1;
             endIndex = -1;
             // The scan collapses consecutive empty slots into runs [startIndex, endIndex], and
-            // each run becomes its own batch of read requests.
+            // each run becomes its own batch of read requests. The check for the last slot is not
+            // an else, so a run that opens on the last slot is closed in the same step.
             if (loopFlag == 0 && endNum > startNum)
             {
                 for (int i = (int)startNum; i <= endNum; i++)
@@ -1688,7 +1693,7 @@ namespace TOOL
                         getMissCount(dCmdList, (UInt32)startIndex, (UInt32)endIndex);
                         startIndex = -1;
                     }
-                    else if (startIndex != -1 && i == endNum && iRecordNumList[endNum] == 0)
+                    if (startIndex != -1 && i == endNum && iRecordNumList[endNum] == 0)
                     {
                         endIndex = (int)endNum;
                         getMissCount(dCmdList, (UInt32)startIndex, (UInt32)endIndex);
@@ -1696,8 +1701,8 @@ namespace TOOL
                         break;
                     }
                 }
-                // This handles a run that opens on the very last slot when no earlier run was
-                // closed. Such a run would otherwise never be emitted.
+                // The loop closes every run, including one that opens on the last slot, so
+                // startIndex is -1 here.
                 if (startIndex != -1 && endIndex == -1 && startIndex == capacity)
                 {
                     endIndex = startIndex;
@@ -1718,7 +1723,7 @@ namespace TOOL
                         getMissCount(dCmdList, (UInt32)startIndex, (UInt32)endIndex);
                         startIndex = -1;
                     }
-                    else if (startIndex != -1 && i == capacity && iRecordNumList[capacity] == 0)
+                    if (startIndex != -1 && i == capacity && iRecordNumList[capacity] == 0)
                     {
                         endIndex = (int)capacity;
                         getMissCount(dCmdList, (UInt32)startIndex, (UInt32)endIndex);
@@ -1741,7 +1746,7 @@ namespace TOOL
                         getMissCount(dCmdList, (UInt32)startIndex, (UInt32)endIndex);
                         startIndex = -1;
                     }
-                    else if (startIndex != -1 && i == capacity && iRecordNumList[capacity] == 0)
+                    if (startIndex != -1 && i == capacity && iRecordNumList[capacity] == 0)
                     {
                         endIndex = (int)capacity;
                         getMissCount(dCmdList, (UInt32)startIndex, (UInt32)endIndex);
@@ -1768,7 +1773,7 @@ namespace TOOL
                         getMissCount(dCmdList, (UInt32)startIndex, (UInt32)endIndex);
                         startIndex = -1;
                     }
-                    else if (startIndex != -1 && i == endNum && iRecordNumList[endNum] == 0)
+                    if (startIndex != -1 && i == endNum && iRecordNumList[endNum] == 0)
                     {
                         endIndex = (int)endNum;
                         getMissCount(dCmdList, (UInt32)startIndex, (UInt32)endIndex);
