@@ -104,7 +104,11 @@ namespace PatrolManageSystem.SysManage
                             // The connection must be switched to the new database before
                             // ExecuteSqlFile, or the setup script would run against master.
                             op.iniRadSQLConnect(Form1.server, Form1.dbName, dbuser, dbpwd);
-                            op.ExecuteSqlFile(Form1.dbType);
+                            // A setup script that fails leaves the closing message at failure.
+                            if (!op.ExecuteSqlFile(Form1.dbType))
+                            {
+                                labStatus.Text = createFail;
+                            }
                             //调用配置的方法-使用SQL验证方式
                             xml_operate.addOrReplaceNode(Form1.dbPath, DBtype.MsSQL, AuthWay.SQL, Form1.server, Form1.dbName, dbuser, dbpwd);
                         }
@@ -132,7 +136,10 @@ namespace PatrolManageSystem.SysManage
                             this.labStatus.Text = createdDB;
                             Form1.dbPath = this.txt_dbPath.Text;
                             op.iniRadSQLConnec(Form1.server, Form1.dbName);     
-                            op.ExecuteSqlFile(Form1.dbType);
+                            if (!op.ExecuteSqlFile(Form1.dbType))
+                            {
+                                labStatus.Text = createFail;
+                            }
                             //调用配置的方法-使用WIN验证方式
                             xml_operate.addOrReplaceNode(Form1.dbPath, DBtype.MsSQL, AuthWay.Win, Form1.server, Form1.dbName, dbuser, dbpwd);
                         }
@@ -170,7 +177,10 @@ namespace PatrolManageSystem.SysManage
                         this.labStatus.Text = createdDB;
                         //将脚本文件里的脚本要运行
 
-                        op.ExecuteSqlFile(Form1.dbType);
+                        if (!op.ExecuteSqlFile(Form1.dbType))
+                        {
+                            labStatus.Text = createFail;
+                        }
                         //创建 数据库形成并更新配置文件
                         xml_operate.addOrReplaceNode(this.txt_dbPath.Text, DBtype.Access, Form1.dbName);
                     }

@@ -863,9 +863,11 @@ LOG ON
                     foreach (string commandStr in varSqlList)
                     {
                         // string.Format with no arguments still parses braces. A statement
-                        // containing '{' or '}' throws FormatException, which the outer catch
-                        // absorbs, so the commit is skipped.
+                        // containing '{' or '}' throws FormatException, which ends the run without
+                        // the commit.
                         sqlCmd.CommandText = string.Format(commandStr);
+                        // A statement that fails is passed over: the script's multi-line
+                        // proc_CleareDb fails line by line, and iniDb does without it.
                         try
                         {
                             sqlCmd.ExecuteNonQuery();
@@ -878,7 +880,9 @@ LOG ON
                 }
                 catch (Exception ex)
                 {
-
+                    // When the commit fails nothing is kept, and the caller gets the error
+                    // instead of the created event, the success message and the exit.
+                    throw;
                 }
                 finally
                 {
@@ -912,6 +916,7 @@ LOG ON
                 }
                 catch (Exception e)
                 {
+                    throw;
                 }
                 finally
                 {
