@@ -325,8 +325,8 @@ namespace PatrolManageSystem.ClassGroup
         /// <returns></returns>
         public bool delLine(string _whereStr)
         {
-            // If DeleteList throws, this starts as true and is returned unchanged.
-            bool result = true;
+            // If DeleteList throws, false is returned.
+            bool result = false;
 
             DataTool.BLL.Links bllLine = new DataTool.BLL.Links();
             try
