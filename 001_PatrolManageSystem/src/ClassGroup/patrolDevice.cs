@@ -662,8 +662,8 @@ namespace PatrolManageSystem.ClassGroup
                             switch (j)
                             {
                                 case 0:
-                                    // Columns 1 and 4 both get the job number from characters
-                                    // 8-11; cardNo holds that same value.
+                                    // Column 1 gets the job number from characters 8-11, and
+                                    // column 4 the point's serial number from characters 26-31.
                                     _row[j + 1] = Convert.ToInt32(_patrolList[i].Substring(8, 4), 16);
                                     break;
                                 case 1:
@@ -675,7 +675,7 @@ namespace PatrolManageSystem.ClassGroup
                                     _row[j + 1] = Convert.ToInt32(_patrolList[i].Substring(24, 2), 16);
                                     break;
                                 case 3:
-                                    _row[j + 1] = cardNo;
+                                    _row[j + 1] = Convert.ToInt32(_patrolList[i].Substring(26, 6), 16);
                                     break;
                             }
                         }
