@@ -7,6 +7,7 @@ using DevComponents.DotNetBar.SuperGrid;
 using PatrolManageSystem;
 using PatrolManageSystem.ClassGroup;
 using PatrolManageSystem.DepartManage;
+using PatrolManageSystem.PersonManage;
 using PatrolManageSystem.TOOL;
 using Xunit;
 using static PatrolTests.PatrolDatabase;
@@ -127,6 +128,19 @@ namespace PatrolTests
         {
             var add = Staff.Click<FrmAddOrEditDepart>(main, screen, "tsbtnAdd_Click");
             Ui.Field<TextBoxX>(add, "txtName").Text = "Dock";
+            // The picker's search (on the job number): a second term shows again the rows the first one hid.
+            Ui.Modal<FrmSelectPerson>(() => Ui.Call(add, "btnAddPerson_Click", null, EventArgs.Empty), picker =>
+            {
+                var search = Ui.Field<Control>(picker, "txtSearch");
+                foreach (string term in new[] { "2", "3" })
+                {
+                    search.Text = term;
+                    Ui.Call(picker, "btnSearch_Click", null, EventArgs.Empty);
+                }
+                var shown = new List<string>();
+                foreach (GridRow row in Ui.Field<SuperGridControl>(picker, "dgvwAllPerson").PrimaryGrid.Rows) if (row.Visible) shown.Add(Convert.ToString(row.Cells[3].Value));
+                Assert.Equal(new[] { "Carol" }, shown.ToArray());
+            });
             Staff.Pick(add, "notSelectPersonList", "Bob", "Carol");
             Staff.Press(add, "tsbtnSave_Click");
             Assert.Equal("4|Dock", Staff.Cell("select DepID, DepName from Department where DepID = 4"));

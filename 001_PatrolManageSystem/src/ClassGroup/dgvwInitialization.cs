@@ -1645,8 +1645,7 @@ namespace PatrolManageSystem.ClassGroup
 
         /// <summary>
         /// Hides rows whose column _index text does not contain _searchStr, using a case-sensitive
-        /// ordinal search. An empty string shows every row again. Matching rows are never made
-        /// visible by a non-empty search, so clear the filter before starting a new one.
+        /// ordinal search, and shows the others. An empty string shows every row again.
         /// </summary>
         public void searchCell(SuperGridControl dgvw, int _index, string _searchStr)
         {
@@ -1656,7 +1655,7 @@ namespace PatrolManageSystem.ClassGroup
                 {
                     ((GridRow)dgvw.PrimaryGrid.Rows[i]).Visible = false;
                 }
-                else if (_searchStr == "")
+                else
                 {
                     ((GridRow)dgvw.PrimaryGrid.Rows[i]).Visible = true;
                 }
