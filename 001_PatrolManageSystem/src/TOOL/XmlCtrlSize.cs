@@ -102,20 +102,14 @@ namespace TOOL
                 XmlNode ctrlNode = xmlRoot.SelectSingleNode(_ctrlName);
 
                 // Each coordinate has its own try block, so an unreadable child does not stop the
-                // others from being updated. A missing child is added, and a child is replaced only
-                // when its text differs from the new value.
+                // others from being updated. CreateNode adds a missing child and replaces one whose
+                // text differs from the new value.
                 try
                 {
                     XmlNode xn = ctrlNode.SelectSingleNode("X");
-                    if (xn == null)
+                    if (xn == null || xn.InnerText != _x.ToString())
                     {
                         CreateNode(xmlDoc, ctrlNode, "X", _x.ToString());
-                    }
-                    else if (xn.InnerText != _x.ToString())
-                    {
-                        XmlNode x = xmlDoc.CreateNode(XmlNodeType.Element, "X", null);
-                        x.InnerText = _x.ToString();
-                        ctrlNode.ReplaceChild(x, xn);
                     }
                 }
                 catch
@@ -124,15 +118,9 @@ namespace TOOL
                 try
                 {
                     XmlNode yn = ctrlNode.SelectSingleNode("Y");
-                    if (yn == null)
+                    if (yn == null || yn.InnerText != _y.ToString())
                     {
                         CreateNode(xmlDoc, ctrlNode, "Y", _y.ToString());
-                    }
-                    else if (yn.InnerText != _y.ToString())
-                    {
-                        XmlNode y = xmlDoc.CreateNode(XmlNodeType.Element, "Y", null);
-                        y.InnerText = _y.ToString();
-                        ctrlNode.ReplaceChild(y, yn);
                     }
                 }
                 catch
@@ -141,15 +129,9 @@ namespace TOOL
                 try
                 {
                     XmlNode widthn = ctrlNode.SelectSingleNode("Width");
-                    if (widthn == null)
+                    if (widthn == null || widthn.InnerText != _width.ToString())
                     {
                         CreateNode(xmlDoc, ctrlNode, "Width", _width.ToString());
-                    }
-                    else if (widthn.InnerText != _width.ToString())
-                    {
-                        XmlNode width = xmlDoc.CreateNode(XmlNodeType.Element, "Width", null);
-                        width.InnerText = _width.ToString();
-                        ctrlNode.ReplaceChild(width, widthn);
                     }
                 }
                 catch
@@ -158,15 +140,9 @@ namespace TOOL
                 try
                 {
                     XmlNode heightn = ctrlNode.SelectSingleNode("Height");
-                    if (heightn == null)
+                    if (heightn == null || heightn.InnerText != _height.ToString())
                     {
                         CreateNode(xmlDoc, ctrlNode, "Height", _height.ToString());
-                    }
-                    else if (heightn.InnerText != _height.ToString())
-                    {
-                        XmlNode height = xmlDoc.CreateNode(XmlNodeType.Element, "Height", null);
-                        height.InnerText = _height.ToString();
-                        ctrlNode.ReplaceChild(height, heightn);
                     }
                 }
                 catch
