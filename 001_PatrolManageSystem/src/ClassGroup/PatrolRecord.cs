@@ -1303,17 +1303,20 @@ namespace PatrolManageSystem.ClassGroup
             _endTime = _endTime.AddHours(23 - _endTime.Hour);
             _endTime = _endTime.AddMinutes(59 - _endTime.Minute);
             _endTime = _endTime.AddSeconds(59 - _endTime.Second);
+            // Both bounds go into the SQL as yyyy-MM-dd HH:mm:ss text, whatever the machine's culture.
+            string startText = _startTime.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            string endText = _endTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             try
             {
                 // Each table's delete has its own try block, so a failure on the first does not
                 // stop the second. The success message is shown after both attempts either way.
                 if (dbType == DBtype.Access)
                 {
-                    _strWhere = "patrolDateTime between cdate('" + _startTime.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "') and cdate('" + _endTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "')";
+                    _strWhere = "patrolDateTime between cdate('" + startText + "') and cdate('" + endText + "')";
                 }
                 else
                 {
-                    _strWhere = "patrolDateTime between cast('" + _startTime.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime) and cast('" + _endTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime)";
+                    _strWhere = "patrolDateTime between cast('" + startText + "' as datetime) and cast('" + endText + "' as datetime)";
                 }
                 _bllOriginalRecord.Delete(_strWhere);
             }
@@ -1325,11 +1328,11 @@ namespace PatrolManageSystem.ClassGroup
             {
                 if (dbType == DBtype.Access)
                 {
-                    _strWhere = "RecordDateTime between cdate('" + _startTime.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "') and cdate('" + _endTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "')";
+                    _strWhere = "RecordDateTime between cdate('" + startText + "') and cdate('" + endText + "')";
                 }
                 else
                 {
-                    _strWhere = "RecordDateTime between cast('" + _startTime.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime) and cast('" + _endTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime)";
+                    _strWhere = "RecordDateTime between cast('" + startText + "' as datetime) and cast('" + endText + "' as datetime)";
                 }
                 _bllPatrolDeviceUseRecord.Delete(_strWhere);
             }

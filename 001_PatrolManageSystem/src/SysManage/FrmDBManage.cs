@@ -428,21 +428,23 @@ namespace PatrolManageSystem.SysManage
             endDate = endDate.AddHours(23 - endDate.Hour);
             endDate = endDate.AddMinutes(59 - endDate.Minute);
             endDate = endDate.AddSeconds(59 - endDate.Second);
+            // The start uses .Date, so the range opens at 00:00:00 of the start day. Both bounds go
+            // into the SQL as yyyy-MM-dd HH:mm:ss text, whatever the machine's culture, and are
+            // parsed back by cdate or cast.
+            string startText = dttInputStart.Value.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            string endText = endDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             if (dbType == DBtype.Access)
             {
-                // The start uses .Date, so the range opens at 00:00:00 of the start day. Both
-                // bounds go into the SQL as yyyy-MM-dd HH:mm:ss text, whatever the machine's
-                // culture, and are parsed back by cdate or cast.
-                lstsql.Add("DELETE FROM OriginalRecord WHERE patrolDateTime between cdate('" + dttInputStart.Value.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "') and cdate('" + endDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "')");
-                lstsql.Add("DELETE FROM PatrolDeviceUseRecord WHERE RecordDateTime between cdate('" + dttInputStart.Value.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "') and cdate('" + endDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "')");
+                lstsql.Add("DELETE FROM OriginalRecord WHERE patrolDateTime between cdate('" + startText + "') and cdate('" + endText + "')");
+                lstsql.Add("DELETE FROM PatrolDeviceUseRecord WHERE RecordDateTime between cdate('" + startText + "') and cdate('" + endText + "')");
             }
             else
             {
                 // The list runs in order, so "use" must come first to point the deletes at the
                 // configured database rather than whichever one the connection opened.
                 lstsql.Add("use " + xmlOperate.getdbName());
-                lstsql.Add("DELETE FROM [dbo].[OriginalRecord] WHERE patrolDateTime between cast('" + dttInputStart.Value.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime) and cast('" + endDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime)");
-                lstsql.Add("DELETE FROM [dbo].[PatrolDeviceUseRecord] WHERE RecordDateTime between cast('" + dttInputStart.Value.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime) and cast('" + endDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' as datetime)");
+                lstsql.Add("DELETE FROM [dbo].[OriginalRecord] WHERE patrolDateTime between cast('" + startText + "' as datetime) and cast('" + endText + "' as datetime)");
+                lstsql.Add("DELETE FROM [dbo].[PatrolDeviceUseRecord] WHERE RecordDateTime between cast('" + startText + "' as datetime) and cast('" + endText + "' as datetime)");
             }
             if (dataBaseOperate.ExcelCmd(dbType, lstsql))
             {
