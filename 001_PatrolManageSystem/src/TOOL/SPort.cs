@@ -1701,13 +1701,6 @@ namespace TOOL
                         break;
                     }
                 }
-                // The loop closes every run, including one that opens on the last slot, so
-                // startIndex is -1 here.
-                if (startIndex != -1 && endIndex == -1 && startIndex == capacity)
-                {
-                    endIndex = startIndex;
-                    getMissCount(dCmdList, (UInt32)startIndex, (UInt32)startIndex);
-                }
             }
             else if (loopFlag > 0)
             {
@@ -1753,11 +1746,6 @@ namespace TOOL
                         startIndex = -1;
                         break;
                     }
-                }
-                if (startIndex != -1 && endIndex == -1 && startIndex == capacity)
-                {
-                    endIndex = startIndex;
-                    getMissCount(dCmdList, (UInt32)startIndex, (UInt32)startIndex);
                 }
                 // The head part of a wrapped log is scanned as a fresh run starting from slot 1.
                 startIndex = -1;
